@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class ArtButtonLilly : MonoBehaviour {
+	public Texture2D art ;
+	public GUISkin customSkin;
+
+	void OnGUI() {
+		GUI.skin = customSkin;
+		GUI.depth = 1;
+		if (GUI.Button(new Rect(0, Screen.height*0.5f-Screen.width*0.25f, Screen.width, Screen.width*0.5f), art)) {
+			ArtButtonLilly artDelete = GetComponent<ArtButtonLilly>();
+			artDelete.enabled = false;
+		}
+	}
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class DancerInfoTitle : MonoBehaviour 
+{
+	public Texture2D title;
+	public GUISkin customSkin;
+	
+	void OnGUI()
+	{ 
+		GUI.skin = customSkin;
+		GUI.depth = 1;
+		
+		if (GUI.Button(new Rect(0, Screen.height * 0.5f - Screen.width * 0.25f, Screen.width, Screen.width * 0.5f), title))
+		{
+			DancerInfoTitle titleInfo = GetComponent <DancerInfoTitle>();
+			titleInfo.enabled= false;
+		}
+	}
+	
+}

@@ -1,0 +1,61 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class SpriteThunder : MonoBehaviour {
+
+	private float thunderTime = 0;
+	private bool thunder = false;
+	private bool cancelThunder = false;
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+		checktouch();
+
+
+		if(thunderTime>=0) thunderTime -= Time.deltaTime;
+		if(thunderTime<0 && thunder){
+			thunder = false;
+			foreach (Transform thunderChild in transform)
+    		{         	
+			 	 thunderChild.gameObject.SetActive(false);	
+    		}
+		}
+
+	}
+
+	void checktouch(){
+		foreach(Touch currentTouch in Input.touches){
+			if(currentTouch.phase == TouchPhase.Began){
+				cancelThunder = false;
+			}
+			if(currentTouch.phase == TouchPhase.Canceled){
+				
+				cancelThunder = true;
+			}
+			if(currentTouch.phase == TouchPhase.Ended && cancelThunder == false){
+				Camera cam = Camera.main;
+				       Touch touch = Input.GetTouch(0);
+				       Vector2 p = cam.ScreenToWorldPoint(touch.position);
+				Vector2 v = new Vector2(p.x,p.y);
+				if(this.GetComponent<Collider2D>() == Physics2D.OverlapPoint(v)){
+
+					foreach (Transform thunderChild in transform)
+    				{         	
+			 	 		thunderChild.gameObject.SetActive(true);	
+    				}
+
+					thunderTime = 1;
+					thunder = true;
+					GetComponent<AudioSource> ().Play();
+				}
+			}
+		}
+		
+	}
+}

@@ -1,0 +1,63 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class SpriteTouchedMovePlay2 : MonoBehaviour {
+
+	protected Animator animator;
+	private bool spriteTouched = false;
+	public string nameAnimationStart;
+	public string nameAnimationStop;
+	public float animationSeconds;
+	public float soundSeconds;
+
+	// Use this for initialization
+	void Start () {
+		animator = gameObject.GetComponent<Animator>();
+
+
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+		
+		checktouch();
+	}
+
+	void checktouch(){
+		foreach(Touch currentTouch in Input.touches){
+			if(currentTouch.phase == TouchPhase.Began){
+				Vector2 p = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
+				Vector2 v = new Vector2(p.x,p.y);
+				if(this.GetComponent<Collider2D>() == Physics2D.OverlapPoint(v) && spriteTouched == false){
+					
+					spriteTouched = true;
+					animator.Play(nameAnimationStart);
+					GetComponent<AudioSource> ().Play();
+					StartCoroutine (Wait());
+					StartCoroutine (WaitSound());
+				}
+			}
+		}
+		
+	}
+
+	IEnumerator Wait() {
+        
+        yield return new WaitForSeconds(animationSeconds);    
+		
+			animator.Play(nameAnimationStop);
+			spriteTouched = false;
+
+    }
+
+	IEnumerator WaitSound() {
+        
+        yield return new WaitForSeconds(soundSeconds);    
+		
+			GetComponent<AudioSource> ().Play();
+    }
+
+}

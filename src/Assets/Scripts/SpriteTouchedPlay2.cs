@@ -1,0 +1,35 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class SpriteTouchedPlay2 : MonoBehaviour {
+
+	public AudioSource a1;
+	public AudioSource a2;
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+		checktouch();
+	}
+
+	void checktouch(){
+		foreach(Touch currentTouch in Input.touches){
+			if(currentTouch.phase == TouchPhase.Began){
+				Vector2 p = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
+				Vector2 v = new Vector2(p.x,p.y);
+				if(this.GetComponent<Collider2D>() == Physics2D.OverlapPoint(v)){
+					
+			
+					a1.Play();
+					a2.Play();
+				}
+			}
+		}
+		
+	}
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class SubjectButton : MonoBehaviour {
+
+	public Texture2D subject;
+	public GUISkin customSkin;
+
+	void OnGUI(){
+		GUI.skin = customSkin;
+		
+		GUI.depth = 1;
+		if (GUI.Button(new Rect(0, Screen.height*0.5f - Screen.width*0.25f, Screen.width, Screen.width*0.5f), subject)) {  
+			SubjectButton subjectButton =  GetComponent<SubjectButton>();
+			subjectButton.enabled = false;
+
+		}  
+	}
+}

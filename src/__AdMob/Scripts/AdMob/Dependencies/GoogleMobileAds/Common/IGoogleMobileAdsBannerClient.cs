@@ -1,0 +1,16 @@
+namespace GoogleMobileAds.Common
+{
+    internal interface IGoogleMobileAdsBannerClient
+    {
+        void CreateBannerView(string adUnitId, GoogleMobileAds.Api.AdSize adSize,
+                GoogleMobileAds.Api.AdPosition position);
+
+        void LoadAd(GoogleMobileAds.Api.AdRequest request);
+
+        void ShowBannerView();
+
+        void HideBannerView();
+
+        void DestroyBannerView();
+    }
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class TitleButton : MonoBehaviour {
+	public Texture2D title;
+	public GUISkin customSkin;
+
+	void OnGUI ()
+	{
+		GUI.skin = customSkin;
+		GUI.depth = 1;
+		if(GUI.Button(new Rect (0,Screen.height*0.5f-Screen.width*0.25f*0.5f,Screen.width,Screen.width*0.25f),title)){
+			TitleButton pButton = this.GetComponent<TitleButton>();
+			pButton.enabled=false;
+		}
+	}
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class TrivialButton : MonoBehaviour {
+	public Texture2D trivial;
+	public GUISkin customSkin;
+
+	void OnGUI ()
+	{
+		GUI.skin = customSkin;
+		GUI.depth = 1;
+		if(GUI.Button(new Rect (0,Screen.height*0.5f-Screen.width*0.25f,Screen.width,Screen.width*0.5f),trivial)){
+			TrivialButton pButton = this.GetComponent<TrivialButton>();
+			pButton.enabled=false;
+		}
+	}
+}
