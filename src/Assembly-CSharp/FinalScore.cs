@@ -121,7 +121,7 @@ public class FinalScore : MonoBehaviour {
 				
 				Canvas c = info.GetComponent<Canvas>();
 				c.enabled = true;
-                FinalInfoCanvas finC = info.GetComponent<FinalInfoCanvas>();
+                FinalInfoScreenEND finC = info.GetComponent<FinalInfoScreenEND>();
                 finC.enabled = true;
 			}
 		}

@@ -52,7 +52,7 @@ public class StartScreenGUI : MonoBehaviour {
 
 	private float currentTime = 0;
 
-	void OnStart () {
+	void Start () {
 
 
 		AudioListener.pause = false;

@@ -1,0 +1,70 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Builds scenes from the real scripts with blank art, as the game's scenes join them, on a fresh stand-in player.
+public abstract class Kit
+{
+	protected Kit() { Host.Reset(); Host.Seed(7); }
+
+	// Makes the scene and loads it, as the player does for the first scene.
+	protected static void Open(string scene, Action build) { Host.Scene(scene, build); Host.Load(scene); }
+
+	protected static GameObject Make(string name, float x = 0, float y = 0, float z = 0)
+	{
+		GameObject g = new GameObject(name);
+		g.transform.position = new Vector3(x, y, z);
+		return g;
+	}
+
+	// Adds a script or engine part; blank images, sprites and clips named after their fields fill what is unset.
+	protected static T Add<T>(GameObject g, bool enabled = true) where T : Component, new()
+	{
+		T c = g.AddComponent<T>();
+		foreach (FieldInfo f in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public))
+			if (f.GetValue(c) == null)
+			{
+				if (f.FieldType == typeof(Texture2D)) f.SetValue(c, new Texture2D(f.Name));
+				else if (f.FieldType == typeof(Sprite)) f.SetValue(c, new Sprite(f.Name));
+				else if (f.FieldType == typeof(AudioClip)) f.SetValue(c, new AudioClip(f.Name));
+			}
+		if (c is Behaviour b) b.enabled = enabled;
+		return c;
+	}
+
+	// A 2D box that touches hit.
+	protected static BoxCollider2D Box(GameObject g, float size)
+	{
+		BoxCollider2D box = Add<BoxCollider2D>(g);
+		box.size = new Vector2(size, size);
+		return box;
+	}
+
+	// The main camera: orthographic (2D scenes) or perspective (3D scenes).
+	protected static Camera MainCamera(bool orthographic = true, float size = 100)
+	{
+		GameObject g = Make("Main Camera", 0, 0, -10);
+		g.tag = "MainCamera";
+		Camera c = Add<Camera>(g);
+		c.orthographic = orthographic;
+		c.orthographicSize = size;
+		return c;
+	}
+
+	// Something with its own sound (stars, loading...), active or not.
+	protected static GameObject Sounding(string name, bool active = true)
+	{
+		GameObject g = Make(name);
+		Add<AudioSource>(g);
+		g.SetActive(active);
+		return g;
+	}
+
+	protected static void TapAt(Vector3 world) { Host.Tap(Host.ScreenOf(world)); }
+	protected static bool Drawn(string content) { return Host.Drawn.Any(c => c.Content == content); }
+	protected static string Scene { get { return Application.loadedLevelName; } }
+}
