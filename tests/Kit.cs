@@ -67,4 +67,14 @@ public abstract class Kit
 	protected static void TapAt(Vector3 world) { Host.Tap(Host.ScreenOf(world)); }
 	protected static bool Drawn(string content) { return Host.Drawn.Any(c => c.Content == content); }
 	protected static string Scene { get { return Application.loadedLevelName; } }
+
+	// Frames until the condition holds (at most the seconds given); the seconds it took.
+	protected static float Until(Func<bool> condition, float seconds = 30)
+	{
+		float start = Time.time;
+		while (!condition() && Time.time - start < seconds) Host.Frame();
+		Assert.True(condition(), "not reached in " + seconds + " s");
+		return Time.time - start;
+	}
 }
+

@@ -78,6 +78,7 @@ namespace UnityEngine
 	{
 		public string state { get; private set; }
 		readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
+		public IReadOnlyDictionary<string, object> Parameters { get { return parameters; } }
 		public void Play(string stateName) { state = stateName; }
 		public void SetBool(string name, bool value) { parameters[name] = value; }
 		public void SetInteger(string name, int value) { parameters[name] = value; }

@@ -36,13 +36,14 @@ namespace UnityEngine
 		// Forgets every object, scene, setting and record: a fresh player.
 		public static void Reset()
 		{
+			foreach (GameObject o in objects) Kill(o);
 			objects.Clear(); destroyQueue.Clear(); toAwake.Clear(); scenes.Clear(); Loaded.Clear(); Drawn.Clear();
 			pendingLoad = null; QuitRequested = false; makingPrefab = building = false;
 			touches = new Touch[0]; key = null; click = null;
 			Time.time = Time.levelStart = 0; Time.deltaTime = Step;
 			Screen.width = 1280; Screen.height = 720;
 			Application.loadedLevelName = ""; AudioListener.pause = false;
-			PlayerPrefs.values.Clear(); Social.Reset(); GUI.depth = 0; GUI.skin = null;
+			PlayerPrefs.values.Clear(); Social.Reset(); GoogleMobileAds.Api.InterstitialAd.Shown = 0; GUI.depth = 0; GUI.skin = null;
 			Physics2D.touching.Clear();
 		}
 
@@ -158,7 +159,8 @@ namespace UnityEngine
 			foreach (MonoBehaviour b in target.components.OfType<MonoBehaviour>().ToList()) b.Send(message, arg);
 		}
 
-		internal static IEnumerable<GameObject> Live() { return objects.ToList().Where(o => o.activeInHierarchy); }
+		// The active objects of the scene (and those kept across loads).
+		public static IEnumerable<GameObject> Live() { return objects.ToList().Where(o => o.activeInHierarchy); }
 		static IEnumerable<MonoBehaviour> Behaviours() { return Live().SelectMany(o => o.components.OfType<MonoBehaviour>().ToList()); }
 		static bool Runs(MonoBehaviour b) { return b && b.enabled && b.gameObject.activeInHierarchy; }
 
