@@ -138,6 +138,7 @@ public class SquirrelControl : MonoBehaviour {
 		if (collision.gameObject.tag == "Food") {
 			FoodScore fs = GameObject.Find ("UpdatedFoodScore").GetComponent<FoodScore> ();
 			fs.AddOne ();
+			GameObject.Find ("FoodBar").GetComponent<FoodBar> ().AddOne ();
 
 			acorn.SetActive (true);
 			GetComponent<AudioSource>().Play();
