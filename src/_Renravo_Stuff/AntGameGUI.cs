@@ -17,7 +17,7 @@ public class AntGameGUI : MonoBehaviour {
 		if (Input.GetKeyDown (KeyCode.Escape)) {
 			LoadingScreen loadingScreen = GetComponent<LoadingScreen>();
 			loadingScreen.enabled = true;
-			Application.LoadLevel ("DaliMenu");
+			Application.LoadLevel ("DaliPaintingMenu");
 		}
 	}
 
@@ -30,7 +30,7 @@ public class AntGameGUI : MonoBehaviour {
 
 			LoadingScreen loadingScreen = GetComponent<LoadingScreen>();
 			loadingScreen.enabled = true;
-			Application.LoadLevel ("DaliMenu");
+			Application.LoadLevel ("DaliPaintingMenu");
 		}
 	}
 

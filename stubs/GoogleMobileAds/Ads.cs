@@ -10,18 +10,14 @@ namespace GoogleMobileAds.Api
 		}
 	}
 
-	public class AdSize
-	{
-		public int Width, Height;
-		public AdSize(int width, int height) { Width = width; Height = height; }
-	}
+	// Named by the banner client interface in src/; no banner is shown here.
+	public class AdSize { }
 
 	public class InterstitialAd
 	{
 		public static int Shown;
-		public readonly string AdUnitId;
 		bool loaded;
-		public InterstitialAd(string adUnitId) { AdUnitId = adUnitId; }
+		public InterstitialAd(string adUnitId) { }
 		public void LoadAd(AdRequest request) { loaded = request != null; }
 		public bool IsLoaded() { return loaded; }
 		public void Show()

@@ -27,7 +27,6 @@ namespace UnityEngine
 		internal static string pendingLoad;
 
 		public static bool QuitRequested;
-		public static readonly List<string> Loaded = new List<string>();
 		public static List<GuiCall> Drawn = new List<GuiCall>();
 		internal static Touch[] touches = new Touch[0];
 		internal static KeyCode? key;
@@ -37,7 +36,7 @@ namespace UnityEngine
 		public static void Reset()
 		{
 			foreach (GameObject o in objects) Kill(o);
-			objects.Clear(); destroyQueue.Clear(); toAwake.Clear(); scenes.Clear(); Loaded.Clear(); Drawn.Clear();
+			objects.Clear(); destroyQueue.Clear(); toAwake.Clear(); scenes.Clear(); Drawn.Clear();
 			pendingLoad = null; QuitRequested = false; makingPrefab = building = false;
 			touches = new Touch[0]; key = null; click = null;
 			Time.time = Time.levelStart = 0; Time.deltaTime = Step;
@@ -70,14 +69,13 @@ namespace UnityEngine
 			objects.RemoveAll(o => o.destroyed);
 			Application.loadedLevelName = name;
 			Time.levelStart = Time.time;
-			Loaded.Add(name);
 			Build(scenes.TryGetValue(name, out Action build) ? build : null);
 			int index = scenes.Keys.ToList().IndexOf(name);
 			foreach (MonoBehaviour b in Behaviours()) b.Send("OnLevelWasLoaded", index);
 		}
 
 		// Runs code that makes objects; their scripts awake once it is done, as a loaded scene's do.
-		public static void Build(Action build)
+		internal static void Build(Action build)
 		{
 			building = true;
 			try { build?.Invoke(); }

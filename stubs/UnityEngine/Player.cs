@@ -45,8 +45,7 @@ namespace UnityEngine
 
 	public static class Debug
 	{
-		public static bool Quiet = true;
-		public static void Log(object message) { if (!Quiet) Console.WriteLine(message); }
+		public static void Log(object message) { Console.WriteLine(message); }
 	}
 
 	public enum KeyCode { None, Escape }
