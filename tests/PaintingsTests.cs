@@ -63,7 +63,7 @@ public class PaintingsTests : Kit
 		{
 			GameObject g = Make("Navigation");
 			MonoBehaviour b = (MonoBehaviour)g.AddComponent(script);
-			foreach (var f in script.GetFields().Where(f => f.FieldType == typeof(Texture2D))) f.SetValue(b, new Texture2D(f.Name));
+			Fill(b);
 			script.GetField("infoSceneName")?.SetValue(b, "Info");
 			script.GetField("paintSceneName")?.SetValue(b, "Painting");
 			loading = Add<LoadingScreen>(g, false);

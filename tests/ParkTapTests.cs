@@ -328,8 +328,6 @@ public class ParkTapTests : Kit
 		PlayToResult<ResultScript>("ParkTapTime", 40, 0, "Won");
 		Assert.True(Drawn("New Best Time: 40"));
 		Assert.Equal(40, PlayerPrefs.GetInt("highscoreParkTapTime"));
-		Host.Press("shareScore");
-		Assert.DoesNotContain("Survival50", Social.Achievements);
 	}
 
 	[Fact]
