@@ -216,11 +216,19 @@ public class PaintingGamesTests : Kit
 	public void J30_StarryNightStorms()
 	{
 		StarryNightCloudsGame game = null;
+		SpriteThunder lightning = null;
+		GameObject flash = null;
 		Open("StarryNight", () =>
 		{
 			MainCamera();
-			game = Add<StarryNightCloudsGame>(Make("Village", 0, -60));
+			game = Add<StarryNightCloudsGame>(Make("Village", 0, -60, 5));
 			Box(game.gameObject, 30);
+			lightning = Add<SpriteThunder>(Make("Lightning", 12, -60));
+			Box(lightning.gameObject, 10);
+			Add<AudioSource>(lightning.gameObject);
+			flash = Make("Flash");
+			flash.transform.parent = lightning.transform;
+			flash.SetActive(false);
 			game.blackClouds = Make("BlackClouds");
 			Add<Animator>(game.blackClouds);
 			Cloud("Cloud1", -60).transform.parent = game.blackClouds.transform;
@@ -236,6 +244,10 @@ public class PaintingGamesTests : Kit
 		Host.Run(4.9f);
 		Assert.False(Drawn("gameButton"));
 		Host.Run(0.2f);
+		TapAt(new Vector3(12, -60, 0));
+		Assert.Equal(1, lightning.GetComponent<AudioSource>().timesPlayed);
+		Assert.True(flash.activeSelf);
+		Assert.Equal(0, game.thunder.timesPlayed);
 		TapAt(new Vector3(0, -60, 0));
 		Assert.Equal(1, game.thunder.timesPlayed);
 		Host.Press("gameButton");

@@ -95,7 +95,7 @@ namespace UnityEngine
 			return Host.Live().SelectMany(o => o.components.OfType<Collider2D>()).Where(c => c.enabled).ToList();
 		}
 
-		public static Collider2D OverlapPoint(Vector2 point) { return Colliders().FirstOrDefault(c => c.Contains(point)); }
+		public static Collider2D OverlapPoint(Vector2 point) { return Colliders().Where(c => c.Contains(point)).OrderBy(c => c.transform.position.z).FirstOrDefault(); }
 
 		public static Collider2D[] OverlapCircleAll(Vector2 point, float radius, int layerMask)
 		{
