@@ -52,12 +52,25 @@ public class CastleMemoryTests : Kit
 		Host.Drag(piece, piece + new Vector2(100, 0));
 		Assert.Equal(new Vector3(30, 10, -8), first.transform.position);
 		Assert.Equal(1, first.GetComponent<AudioSource>().timesPlayed);
+		Vector2 turned = Host.ScreenOf(second.transform.position);
+		SecondFingerDrag(turned, turned + new Vector2(0, 100));
+		Assert.Equal(new Vector3(-45, 10, -8), second.transform.position);
+		SecondFingerDrag(piece + new Vector2(100, 0), piece + new Vector2(200, 0));
+		Assert.Equal(new Vector3(60, 10, -8), first.transform.position);
+		CancelledDrag(turned + new Vector2(0, 100), turned);
+		CancelledDrag(piece + new Vector2(200, 0), piece + new Vector2(100, 0));
+		Vector2 elsewhere = Host.ScreenOf(new Vector3(100, 60, 0));
+		Host.Drag(elsewhere, elsewhere + new Vector2(0, -100));
+		Assert.Equal(new Vector3(-45, -20, -8), second.transform.position);
+		Assert.Equal(new Vector3(30, 10, -8), first.transform.position);
 		piece = Host.ScreenOf(first.transform.position);
 		Host.Drag(piece, piece + new Vector2(400, 0));
 		Assert.True(first == null);
 		for (int i = 3; i <= 6; i++) Host.Tap(at);
 		Assert.Equal("shape0", button.GetComponent<SpriteRenderer>().sprite.name);
 		Assert.NotNull(GameObject.Find("Square6"));
+		SecondFingerTap(new Vector3(0, -80, 0));
+		Assert.NotNull(GameObject.Find("Square7"));
 	}
 
 	[Fact]
@@ -85,6 +98,12 @@ public class CastleMemoryTests : Kit
 			Vector3 was = p.transform.position;
 			Vector2 from = Host.ScreenOf(was);
 			Host.Drag(from, from + new Vector2(0, -100));
+			Assert.Equal(was + new Vector3(0, -30, 0), p.transform.position);
+			SecondFingerDrag(from + new Vector2(0, -100), from);
+			Assert.Equal(was, p.transform.position);
+			CancelledDrag(from, from + new Vector2(0, -100));
+			Vector2 elsewhere = Host.ScreenOf(new Vector3(0, 60, 0));
+			Host.Drag(elsewhere, elsewhere + new Vector2(0, -100));
 			Assert.Equal(was + new Vector3(0, -30, 0), p.transform.position);
 		}
 	}
@@ -124,7 +143,8 @@ public class CastleMemoryTests : Kit
 		for (int i = 0; i < 3; i++)
 		{
 			GameObject block = GameObject.Find("Block" + i);
-			TapAt(block.transform.position);
+			if (i == 1) SecondFingerTap(block.transform.position);
+			else TapAt(block.transform.position);
 			Assert.False(block.GetComponent<SpriteRenderer>().enabled || block.GetComponent<BoxCollider2D>().enabled);
 			Assert.True(block.GetComponent<AudioSource>().isPlaying);
 			Host.Run(1.9f);
@@ -185,9 +205,11 @@ public class CastleMemoryTests : Kit
 			GameObject a = pair.First(), b = pair.Last();
 			TapAt(a.transform.position);
 			Assert.Equal("card1flip", State(a));
-			TapAt(b.transform.position);
+			SecondFingerTap(b.transform.position);
 			Assert.Equal("card1flip", State(b));
 			Host.Run(3);
+			TapAt(a.transform.position);
+			TapAt(b.transform.position);
 			Assert.True(State(a) == "card1flipped" && State(b) == "card1flipped");
 		}
 		Assert.Equal(3, game.GetComponent<AudioSource>().timesPlayed);

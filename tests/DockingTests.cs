@@ -100,6 +100,22 @@ public class DockingTests : Kit
 	}
 
 	[Fact]
+	public void J36_ASecondFingerDragsTheLigandAndACancelledTouchLetsItGo()
+	{
+		GameObject ligand = null;
+		Open("Dock", () => ligand = Level());
+		Host.Frame();
+		Vector2 at = Host.ScreenOf(ligand.transform.position);
+		SecondFingerDrag(at, at + new Vector2(200, 0));
+		Assert.Equal(0, ligand.transform.eulerAngles.z, 3);
+		Assert.Equal(54, ligand.transform.position.x, 2);
+		at = Host.ScreenOf(ligand.transform.position);
+		CancelledDrag(at, at);
+		Assert.False(ligand.GetComponent<Rigidbody2D>().isKinematic);
+		Assert.Equal(0, ligand.transform.eulerAngles.z, 3);
+	}
+
+	[Fact]
 	public void J36_TouchingAResidueTriggerIsAClash()
 	{
 		GameObject ligand = null;

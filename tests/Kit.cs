@@ -65,6 +65,27 @@ public abstract class Kit
 	}
 
 	protected static void TapAt(Vector3 world) { Host.Tap(Host.ScreenOf(world)); }
+
+	// A finger put down, moved in steps and lifted, as a second finger while the first is held at the screen's corner.
+	protected static void SecondFingerDrag(Vector2 from, Vector2 to, int steps = 10) { Gesture(from, to, steps, true, TouchPhase.Ended); }
+	protected static void SecondFingerTap(Vector3 world) { Vector2 at = Host.ScreenOf(world); Gesture(at, at, 0, true, TouchPhase.Ended); }
+	// A drag that the system cancels instead of ending.
+	protected static void CancelledDrag(Vector2 from, Vector2 to) { Gesture(from, to, 10, false, TouchPhase.Canceled); }
+
+	static void Gesture(Vector2 from, Vector2 to, int steps, bool second, TouchPhase end)
+	{
+		Touch held = new Touch { position = new Vector2(1, 1), phase = TouchPhase.Stationary };
+		Action<Vector2, Vector2, TouchPhase> frame = (p, d, phase) =>
+		{
+			Touch t = new Touch { fingerId = second ? 1 : 0, position = p, deltaPosition = d, deltaTime = Host.Step, phase = phase };
+			Host.Frame(second ? new[] { held, t } : new[] { t });
+		};
+		frame(from, Vector2.zero, TouchPhase.Began);
+		Vector2 d = (to - from) * (1f / steps);
+		for (int i = 1; i <= steps; i++) frame(from + d * i, d, TouchPhase.Moved);
+		frame(to, Vector2.zero, end);
+	}
+
 	protected static bool Drawn(string content) { return Host.Drawn.Any(c => c.Content == content); }
 	protected static string Scene { get { return Application.loadedLevelName; } }
 

@@ -259,11 +259,15 @@ public class OpeningTests : Kit
 		TapAt(Vector3.zero);
 		string touched = Seen();
 		Assert.NotEqual(before, touched);
-		if (resetEvent != null) foreach (GameObject o in Host.Live().ToList()) Host.Send(o, resetEvent);
-		Host.Run(resetSeconds);
-		string reset = Seen();
-		TapAt(Vector3.zero);
-		Assert.NotEqual(reset, Seen());
+		// It resets and is touched again: by a finger, then by a second finger while the first is held elsewhere.
+		foreach (Action<Vector3> tap in new Action<Vector3>[] { TapAt, SecondFingerTap })
+		{
+			if (resetEvent != null) foreach (GameObject o in Host.Live().ToList()) Host.Send(o, resetEvent);
+			Host.Run(resetSeconds);
+			string reset = Seen();
+			tap(Vector3.zero);
+			Assert.NotEqual(reset, Seen());
+		}
 	}
 
 	[Fact]

@@ -69,7 +69,8 @@ public class PaintingGamesTests : Kit
 		while (killed < 21)
 		{
 			Until(() => (ant = LiveAnt()) != null, 60);
-			TapAt(ant.transform.position);
+			if (killed == 2) SecondFingerTap(ant.transform.position);
+			else TapAt(ant.transform.position);
 			Assert.Null(ant.GetComponent<Collider>());
 			if (++killed < 21) Assert.Equal(killed, sound.timesPlayed);
 			if (killed == 1)
@@ -135,12 +136,14 @@ public class PaintingGamesTests : Kit
 	}
 
 	// Puts a finger on the number, once no other number is next to it, and drags it onto the clock.
-	static void DragToClock(GameObject number)
+	static void DragToClock(GameObject number, bool secondFinger = false)
 	{
 		Until(() => Host.Live().All(o => o == number || !o.name.StartsWith("N") || Vector3.Distance(o.transform.position, number.transform.position) > 8));
 		Vector3 p = number.transform.position, clock = new Vector3(14, 2, -14);
 		Vector2 from = Host.ScreenOf(p);
-		Host.Drag(from, from + new Vector2(-(clock.x - p.x) / 0.2f, -(clock.z - p.z) / 0.2f), 10);
+		Vector2 to = from + new Vector2(-(clock.x - p.x) / 0.2f, -(clock.z - p.z) / 0.2f);
+		if (secondFinger) SecondFingerDrag(from, to);
+		else Host.Drag(from, to, 10);
 	}
 
 	static bool Glows(GameObject number) { return number.transform.Find("Glow(Clone)") != null; }
@@ -159,7 +162,7 @@ public class PaintingGamesTests : Kit
 			GameObject number = GameObject.Find("N" + n + "(Clone)");
 			Assert.True(Glows(number));
 			if (n < 12) Assert.False(Glows(GameObject.Find("N" + (n + 1) + "(Clone)")));
-			DragToClock(number);
+			DragToClock(number, n == 2);
 			Assert.True(number == null);
 			if (n < 12) Assert.Equal(n, counter.GetComponent<AudioSource>().timesPlayed);
 			Host.Frame();
@@ -185,6 +188,11 @@ public class PaintingGamesTests : Kit
 		Assert.True(second != null);
 		Assert.Equal(0, counter.GetComponent<AudioSource>().timesPlayed);
 		Assert.Equal("N1(Clone)", counter.ProvideNumberToDrag());
+		Vector2 at = Host.ScreenOf(second.transform.position);
+		CancelledDrag(at, at + new Vector2(0, 50));
+		Vector3 was = second.transform.position;
+		Host.Run(1);
+		Assert.NotEqual(was, second.transform.position);
 	}
 
 	[Fact]
@@ -199,7 +207,8 @@ public class PaintingGamesTests : Kit
 		Assert.Equal(1, fly.GetComponent<AudioSource>().timesPlayed);
 		Host.Run(1);
 		Assert.True(Vector3.Distance(start, fly.transform.position) > 10);
-		TapAt(fly.transform.position);
+		SecondFingerTap(fly.transform.position);
+		Assert.Equal(2, fly.GetComponent<AudioSource>().timesPlayed);
 		Until(() => fly.transform.position == start, 10);
 		Assert.Equal(Vector3.zero, fly.GetComponent<Rigidbody>().velocity);
 	}
@@ -250,9 +259,11 @@ public class PaintingGamesTests : Kit
 		Assert.Equal(0, game.thunder.timesPlayed);
 		TapAt(new Vector3(0, -60, 0));
 		Assert.Equal(1, game.thunder.timesPlayed);
+		SecondFingerTap(new Vector3(0, -60, 0));
+		Assert.Equal(2, game.thunder.timesPlayed);
 		Host.Press("gameButton");
 		Assert.True(game.starsStart.activeSelf);
-		Assert.Equal(2, game.thunder.timesPlayed);
+		Assert.Equal(3, game.thunder.timesPlayed);
 		for (int storm = 1; storm <= 3; storm++)
 		{
 			GameObject cloud1 = null;
@@ -260,7 +271,7 @@ public class PaintingGamesTests : Kit
 			Assert.True(game.a1.isPlaying);
 			Assert.Equal("blackCloudsComing", game.blackClouds.GetComponent<Animator>().state);
 			TapAt(new Vector3(0, -60, 0));
-			Assert.Equal(2, game.thunder.timesPlayed);
+			Assert.Equal(3, game.thunder.timesPlayed);
 			Vector2 at = Host.ScreenOf(cloud1.transform.position);
 			Host.Drag(at, at + new Vector2(30, 0), 3);
 			Assert.True(cloud1.activeSelf);
@@ -269,7 +280,8 @@ public class PaintingGamesTests : Kit
 			Host.Run(1);
 			Assert.True(game.a1.isPlaying);
 			Vector2 other = Host.ScreenOf(new Vector3(60, 60, 0));
-			Host.Drag(other, other - new Vector2(100, 0), 3);
+			if (storm == 1) SecondFingerDrag(other, other - new Vector2(100, 0), 3);
+			else Host.Drag(other, other - new Vector2(100, 0), 3);
 			Host.Frame();
 			Assert.False(game.a1.isPlaying);
 			Assert.Equal(storm < 3 ? 0 : 1, game.stars.GetComponent<AudioSource>().timesPlayed);
@@ -314,7 +326,8 @@ public class PaintingGamesTests : Kit
 		int before = 0;
 		for (int i = 1; i <= 9; i++)
 		{
-			TapAt(GameObject.Find("Z" + i).transform.position);
+			if (i % 2 == 0) SecondFingerTap(GameObject.Find("Z" + i).transform.position);
+			else TapAt(GameObject.Find("Z" + i).transform.position);
 			int found = Found();
 			Assert.InRange(found - before, 0, 1);
 			before = found;
@@ -336,7 +349,7 @@ public class PaintingGamesTests : Kit
 		Assert.True(game.fish.activeSelf && game.butterfly.activeSelf && game.frog.activeSelf);
 		Until(() => game.stars.activeSelf, 21);
 		Assert.False(game.frog.activeSelf);
-		for (int i = 1; i <= 9; i++) TapAt(GameObject.Find("Z" + i).transform.position);
+		for (int i = 1; i <= 9; i++) SecondFingerTap(GameObject.Find("Z" + i).transform.position);
 		Assert.Equal(3, Found());
 		Host.Run(5.1f);
 		Assert.True(game.frog.activeSelf && !game.stars.activeSelf);
@@ -392,7 +405,9 @@ public class PaintingGamesTests : Kit
 			if (n == 1) Assert.Equal(1, game.musician.GetComponent<AudioSource>().timesPlayed);
 			Vector3 p = note.transform.position;
 			Vector2 from = Host.ScreenOf(p);
-			Host.Drag(from, from + new Vector2((45 - p.x) / 0.3f, (10 - p.y) / 0.3f), 5);
+			Vector2 to = from + new Vector2((45 - p.x) / 0.3f, (10 - p.y) / 0.3f);
+			if (n == 2) SecondFingerDrag(from, to, 5);
+			else Host.Drag(from, to, 5);
 			Assert.True(note == null);
 			Assert.Equal(n, game.maracas.timesPlayed);
 			Assert.True(game.animatorDancer.GetBool("dancing"));
@@ -429,5 +444,10 @@ public class PaintingGamesTests : Kit
 		Assert.True(n != null);
 		Assert.Equal(0, game.maracas.timesPlayed);
 		Assert.False(game.animatorDancer.GetBool("dancing"));
+		from = Host.ScreenOf(n.transform.position);
+		CancelledDrag(from, from + new Vector2(0, -50));
+		Vector3 was = n.transform.position;
+		Host.Run(1);
+		Assert.NotEqual(was, n.transform.position);
 	}
 }

@@ -195,7 +195,8 @@ public class PaintingsTests : Kit
 		{
 			GameObject clock = null;
 			Until(() => (clock = Clock()) != null, 6);
-			TapAt(clock.transform.position);
+			if (hit == 2) SecondFingerTap(clock.transform.position);
+			else TapAt(clock.transform.position);
 			Assert.True(clock.GetComponent<Animator>().GetBool("touched"));
 			Assert.Equal(1, clock.GetComponent<AudioSource>().timesPlayed);
 			if (hit < 12)

@@ -136,6 +136,22 @@ public class ParkTapTests : Kit
 		Assert.True(squirrel.transform.position.x > 10);
 	}
 
+	[Theory]
+	[InlineData("ParkTapTime")]
+	[InlineData("Survival")]
+	public void J14_ACancelledTouchLetsTheSquirrelGo(string mode)
+	{
+		GameObject squirrel = null;
+		Open(mode, () => squirrel = Park(mode == "Survival", false));
+		Vector2 at = Host.ScreenOf(squirrel.transform.position);
+		CancelledDrag(at, at + new Vector2(100, 0));
+		Assert.False(squirrel.GetComponent<Rigidbody2D>().isKinematic);
+		Vector3 was = squirrel.transform.position;
+		at = Host.ScreenOf(was);
+		Host.Drag(at, at + new Vector2(100, 0));
+		Assert.True(squirrel.transform.position.x > was.x + 20);
+	}
+
 	[Fact]
 	public void J15_Enemies()
 	{
@@ -306,6 +322,7 @@ public class ParkTapTests : Kit
 		PlayToResult<ResultScript>("ParkTapTime", 50, 0, "Won");
 		Assert.True(Drawn("New Best Time: 50"));
 		Assert.Equal(50, PlayerPrefs.GetInt("highscoreParkTapTime"));
+		Assert.False(Social.localUser.authenticated);
 		Host.Press("shareScore");
 		Host.Frame();
 		Assert.Equal(new[] { ("Time", 50L) }, Social.Scores);
@@ -362,6 +379,7 @@ public class ParkTapTests : Kit
 	{
 		PlayToResult<ResultScriptSurvival>(mode, 1, score, "Won" + mode);
 		Assert.True(Drawn("New Best Score: " + score));
+		Assert.False(Social.localUser.authenticated);
 		Host.Press("shareScore");
 		Host.Frame();
 		Assert.Equal(new[] { (mode, (long)score) }, Social.Scores);

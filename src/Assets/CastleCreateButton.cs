@@ -28,10 +28,10 @@ public class CastleCreateButton : MonoBehaviour
 		
 		foreach (Touch touch in Input.touches)
 		{
-			Touch curTouch = Input.GetTouch(0);	
+			Touch curTouch = touch;	
 			// Touchped
 			if(touch.phase == TouchPhase.Began){
-				Vector3 mouseCastPosition= Camera.main.ScreenToWorldPoint (Input.GetTouch(0).position);
+				Vector3 mouseCastPosition= Camera.main.ScreenToWorldPoint (touch.position);
 				Vector2 mouseClickPos = new Vector2(mouseCastPosition.x, mouseCastPosition.y);
 				// Colision with the object
 				if (gameObject.GetComponent<Collider2D>() == Physics2D.OverlapPoint(mouseClickPos))

@@ -30,7 +30,7 @@ public class CastleDestroyBlock : MonoBehaviour
 	void checktouch(){
 		foreach (Touch touch in Input.touches)
 		{
-			Touch curTouch = Input.GetTouch(0);	
+			Touch curTouch = touch;	
 			// Touchped
 			if(touch.phase == TouchPhase.Began){
 				// Calculate raycast on collider detection

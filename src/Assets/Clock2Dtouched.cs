@@ -36,7 +36,7 @@ public class Clock2Dtouched : MonoBehaviour
 		{
 			// Touchped
 			if(touch.phase == TouchPhase.Began){
-				Vector3 mouseCastPosition= Camera.main.ScreenToWorldPoint (Input.GetTouch(0).position);
+				Vector3 mouseCastPosition= Camera.main.ScreenToWorldPoint (touch.position);
 				Vector2 mouseClickPos = new Vector2(mouseCastPosition.x, mouseCastPosition.y);
 				// Colision with the object
 				if (GetComponent<Collider2D>() == Physics2D.OverlapPoint(mouseClickPos) && !touched)

@@ -52,38 +52,38 @@ public class ResultScript : MonoBehaviour {
 		if(scoreShared=="no" && GUI.Button(new Rect(Screen.width*0.458f-Screen.height*0.25f,Screen.height*0.625f,Screen.height*0.25f,Screen.height*0.25f), shareScore)){	
 			
 			
-			Social.localUser.Authenticate((bool success) => {
-				if (success) {
+			Social.localUser.Authenticate((bool signedIn) => {
+				if (signedIn) {
 					// Authentication successful, you can now do things like use
 					// Social.localUser et cetera.
 					Debug.Log ("Authentication successful");
+					if(retrySceneName=="ParkTapTime"){
+						Social.ReportScore(scoreFinal, "Time", (bool success) => {
+							// handle success or failure
+							if (success){
+								scoreShared = "yes";
+						
+								if (scoreFinal<=60){
+									Social.ReportProgress ("ExcellentTime", 100.0d, (bool successA) => {
+										// handle success or failure
+										if (successA){
+											Social.ShowAchievementsUI();
+										}
+										else{
+											Social.ShowLeaderboardUI();
+										}
+									});			
+								}
+						
+							}else{
+								scoreShared = "failed";
+							}
+						});
+					}
 				} else {
 					scoreShared = "failed";
 				}
 			});
-			if(retrySceneName=="ParkTapTime"){
-				Social.ReportScore(scoreFinal, "Time", (bool success) => {
-					// handle success or failure
-					if (success){
-						scoreShared = "yes";
-						
-						if (scoreFinal<=60){
-							Social.ReportProgress ("ExcellentTime", 100.0d, (bool successA) => {
-								// handle success or failure
-								if (successA){
-									Social.ShowAchievementsUI();
-								}
-								else{
-									Social.ShowLeaderboardUI();
-								}
-							});			
-						}
-						
-					}else{
-						scoreShared = "failed";
-					}
-				});
-			}
 		}
 		
 		if(scoreShared=="yes" && GUI.Button(new Rect(Screen.width*0.458f-Screen.height*0.25f,Screen.height*0.625f,Screen.height*0.25f,Screen.height*0.25f), okShared)){	
@@ -93,76 +93,76 @@ public class ResultScript : MonoBehaviour {
 		if(scoreShared=="failed" && GUI.Button(new Rect(Screen.width*0.458f-Screen.height*0.25f,Screen.height*0.625f,Screen.height*0.25f,Screen.height*0.25f), errorShare)){	
 				
 			
-			Social.localUser.Authenticate((bool success) => {
-				if (success) {
+			Social.localUser.Authenticate((bool signedIn) => {
+				if (signedIn) {
 					// Authentication successful, you can now do things like use
 					// Social.localUser et cetera.
 					Debug.Log ("Authentication successful");
+					if(retrySceneName=="ParkTapTime"){
+						Social.ReportScore(scoreFinal, "Time", (bool success) => {
+							// handle success or failure
+							if (success){
+								scoreShared = "yes";
+						
+								if (scoreFinal<=60){
+									Social.ReportProgress ("ExcellentTime", 100.0d, (bool successA) => {
+										// handle success or failure
+										if (successA){
+											Social.ShowAchievementsUI();
+										}
+										else{
+											Social.ShowLeaderboardUI();
+										}
+									});			
+								}
+						
+							}else{
+								scoreShared = "failedAgain";
+							}
+						});
+					}
 				} else {
 					scoreShared = "failedAgain";
 				}
 			});
-			if(retrySceneName=="ParkTapTime"){
-				Social.ReportScore(scoreFinal, "Time", (bool success) => {
-					// handle success or failure
-					if (success){
-						scoreShared = "yes";
-						
-						if (scoreFinal<=60){
-							Social.ReportProgress ("ExcellentTime", 100.0d, (bool successA) => {
-								// handle success or failure
-								if (successA){
-									Social.ShowAchievementsUI();
-								}
-								else{
-									Social.ShowLeaderboardUI();
-								}
-							});			
-						}
-						
-					}else{
-						scoreShared = "failedAgain";
-					}
-				});
-			}
 		}
 		
 		if(scoreShared=="failedAgain" && GUI.Button(new Rect(Screen.width*0.458f-Screen.height*0.25f,Screen.height*0.625f,Screen.height*0.25f,Screen.height*0.25f), againErrorShare)){	
 				
 			
-			Social.localUser.Authenticate((bool success) => {
-				if (success) {
+			Social.localUser.Authenticate((bool signedIn) => {
+				if (signedIn) {
 					// Authentication successful, you can now do things like use
 					// Social.localUser et cetera.
 					Debug.Log ("Authentication successful");
+					if(retrySceneName=="ParkTapTime"){
+						Social.ReportScore(scoreFinal, "Time", (bool success) => {
+							// handle success or failure
+							if (success){
+								scoreShared = "yes";
+						
+								if (scoreFinal<=60){
+									Social.ReportProgress ("ExcellentTime", 100.0d, (bool successA) => {
+										// handle success or failure
+										if (successA){
+											Social.ShowAchievementsUI();
+										}
+										else{
+											Social.ShowLeaderboardUI();
+										}
+									});			
+								}
+						
+							}else{
+								scoreShared = "failed";
+							}
+						});
+					}
 				} else {
 					scoreShared = "failed";
 				}
 			});
 			
-			if(retrySceneName=="ParkTapTime"){
-				Social.ReportScore(scoreFinal, "Time", (bool success) => {
-					// handle success or failure
-					if (success){
-						scoreShared = "yes";
-						
-						if (scoreFinal<=60){
-							Social.ReportProgress ("ExcellentTime", 100.0d, (bool successA) => {
-								// handle success or failure
-								if (successA){
-									Social.ShowAchievementsUI();
-								}
-								else{
-									Social.ShowLeaderboardUI();
-								}
-							});			
-						}
-						
-					}else{
-						scoreShared = "failed";
-					}
-				});
-			}
 
 
 

@@ -53,89 +53,89 @@ public class ResultScriptSurvival : MonoBehaviour {
 		if(scoreShared=="no" && GUI.Button(new Rect(Screen.width*0.458f-Screen.height*0.25f,Screen.height*0.625f,Screen.height*0.25f,Screen.height*0.25f), shareScore)){	
 			
 			
-			Social.localUser.Authenticate((bool success) => {
-				if (success) {
+			Social.localUser.Authenticate((bool signedIn) => {
+				if (signedIn) {
 					// Authentication successful, you can now do things like use
 					// Social.localUser et cetera.
 					Debug.Log ("Authentication successful");
+					if(retrySceneName=="Survival"){
+						Social.ReportScore(scoreFinal, "Survival", (bool success) => {
+							// handle success or failure
+							if (success){
+								scoreShared = "yes";
+						
+								if (scoreFinal >= 50){
+									Social.ReportProgress ("Survival50", 100.0d, (bool successA) => {
+										// handle success or failure
+										if (successA){
+											Social.ShowAchievementsUI();
+										}
+										else{
+											Social.ShowLeaderboardUI();
+										}
+									});				
+								}
+						
+								if (scoreFinal >= 100){
+									Social.ReportProgress ("Survival100", 100.0d, (bool successA) => {
+										// handle success or failure
+										if (successA){
+											Social.ShowAchievementsUI();
+										}
+										else{
+											Social.ShowLeaderboardUI();
+										}
+									});		
+								}
+						
+						
+						
+						
+							}else{
+								scoreShared = "failed";
+							}
+						});
+					}else if(retrySceneName=="Easy"){
+						Social.ReportScore(scoreFinal, "Easy", (bool success) => {
+							// handle success or failure
+							if (success){
+								scoreShared = "yes";
+						
+								if (scoreFinal >= 10){
+									Social.ReportProgress ("Easy10", 100.0d, (bool successA) => {
+										// handle success or failure
+										if (successA){
+											Social.ShowAchievementsUI();
+										}
+										else{
+											Social.ShowLeaderboardUI();
+										}
+									});				
+								}
+						
+								if (scoreFinal >= 30){
+									Social.ReportProgress ("Easy30", 100.0d, (bool successA) => {
+										// handle success or failure
+										if (successA){
+											Social.ShowAchievementsUI();
+										}
+										else{
+											Social.ShowLeaderboardUI();
+										}
+									});				
+								}
+						
+						
+							}else{
+								scoreShared = "failed";
+							}
+						});
+						
+					}
 				} else {
 					scoreShared = "failed";
 				}
 			});
-			if(retrySceneName=="Survival"){
-				Social.ReportScore(scoreFinal, "Survival", (bool success) => {
-					// handle success or failure
-					if (success){
-						scoreShared = "yes";
-						
-						if (scoreFinal >= 50){
-							Social.ReportProgress ("Survival50", 100.0d, (bool successA) => {
-								// handle success or failure
-								if (successA){
-									Social.ShowAchievementsUI();
-								}
-								else{
-									Social.ShowLeaderboardUI();
-								}
-							});				
-						}
-						
-						if (scoreFinal >= 100){
-							Social.ReportProgress ("Survival100", 100.0d, (bool successA) => {
-								// handle success or failure
-								if (successA){
-									Social.ShowAchievementsUI();
-								}
-								else{
-									Social.ShowLeaderboardUI();
-								}
-							});		
-						}
-						
-						
-						
-						
-					}else{
-						scoreShared = "failed";
-					}
-				});
-			}else if(retrySceneName=="Easy"){
-				Social.ReportScore(scoreFinal, "Easy", (bool success) => {
-					// handle success or failure
-					if (success){
-						scoreShared = "yes";
-						
-						if (scoreFinal >= 10){
-							Social.ReportProgress ("Easy10", 100.0d, (bool successA) => {
-								// handle success or failure
-								if (successA){
-									Social.ShowAchievementsUI();
-								}
-								else{
-									Social.ShowLeaderboardUI();
-								}
-							});				
-						}
-						
-						if (scoreFinal >= 30){
-							Social.ReportProgress ("Easy30", 100.0d, (bool successA) => {
-								// handle success or failure
-								if (successA){
-									Social.ShowAchievementsUI();
-								}
-								else{
-									Social.ShowLeaderboardUI();
-								}
-							});				
-						}
-						
-						
-					}else{
-						scoreShared = "failed";
-					}
-				});
-						
-			}
 
 			
 			
@@ -148,90 +148,90 @@ public class ResultScriptSurvival : MonoBehaviour {
 		if(scoreShared=="failed" && GUI.Button(new Rect(Screen.width*0.458f-Screen.height*0.25f,Screen.height*0.625f,Screen.height*0.25f,Screen.height*0.25f), errorShare)){	
 			
 			
-			Social.localUser.Authenticate((bool success) => {
-				if (success) {
+			Social.localUser.Authenticate((bool signedIn) => {
+				if (signedIn) {
 					// Authentication successful, you can now do things like use
 					// Social.localUser et cetera.
 					Debug.Log ("Authentication successful");
+					if(retrySceneName=="Survival"){
+						Social.ReportScore(scoreFinal, "Survival", (bool success) => {
+							// handle success or failure
+							if (success){
+								scoreShared = "yes";
+						
+								if (scoreFinal >= 50){
+									Social.ReportProgress ("Survival50", 100.0d, (bool successA) => {
+										// handle success or failure
+										if (successA){
+											Social.ShowAchievementsUI();
+										}
+										else{
+											Social.ShowLeaderboardUI();
+										}
+									});				
+								}
+						
+								if (scoreFinal >= 100){
+									Social.ReportProgress ("Survival100", 100.0d, (bool successA) => {
+										// handle success or failure
+										if (successA){
+											Social.ShowAchievementsUI();
+										}
+										else{
+											Social.ShowLeaderboardUI();
+										}
+									});		
+								}
+						
+						
+						
+						
+							}else{
+								scoreShared = "failedAgain";
+							}
+						});
+					}else if(retrySceneName=="Easy"){
+						Social.ReportScore(scoreFinal, "Easy", (bool success) => {
+							// handle success or failure
+							if (success){
+								scoreShared = "yes";
+						
+								if (scoreFinal >= 10){
+									Social.ReportProgress ("Easy10", 100.0d, (bool successA) => {
+										// handle success or failure
+										if (successA){
+											Social.ShowAchievementsUI();
+										}
+										else{
+											Social.ShowLeaderboardUI();
+										}
+									});				
+								}
+						
+								if (scoreFinal >= 30){
+									Social.ReportProgress ("Easy30", 100.0d, (bool successA) => {
+										// handle success or failure
+										if (successA){
+											Social.ShowAchievementsUI();
+										}
+										else{
+											Social.ShowLeaderboardUI();
+										}
+									});				
+								}
+						
+						
+							}else{
+								scoreShared = "failedAgain";
+							}
+						});
+				
+					}
 				} else {
 					scoreShared = "failedAgain";
 				}
 			});
 			
-			if(retrySceneName=="Survival"){
-				Social.ReportScore(scoreFinal, "Survival", (bool success) => {
-					// handle success or failure
-					if (success){
-						scoreShared = "yes";
-						
-						if (scoreFinal >= 50){
-							Social.ReportProgress ("Survival50", 100.0d, (bool successA) => {
-								// handle success or failure
-								if (successA){
-									Social.ShowAchievementsUI();
-								}
-								else{
-									Social.ShowLeaderboardUI();
-								}
-							});				
-						}
-						
-						if (scoreFinal >= 100){
-							Social.ReportProgress ("Survival100", 100.0d, (bool successA) => {
-								// handle success or failure
-								if (successA){
-									Social.ShowAchievementsUI();
-								}
-								else{
-									Social.ShowLeaderboardUI();
-								}
-							});		
-						}
-						
-						
-						
-						
-					}else{
-						scoreShared = "failedAgain";
-					}
-				});
-			}else if(retrySceneName=="Easy"){
-				Social.ReportScore(scoreFinal, "Easy", (bool success) => {
-					// handle success or failure
-					if (success){
-						scoreShared = "yes";
-						
-						if (scoreFinal >= 10){
-							Social.ReportProgress ("Easy10", 100.0d, (bool successA) => {
-								// handle success or failure
-								if (successA){
-									Social.ShowAchievementsUI();
-								}
-								else{
-									Social.ShowLeaderboardUI();
-								}
-							});				
-						}
-						
-						if (scoreFinal >= 30){
-							Social.ReportProgress ("Easy30", 100.0d, (bool successA) => {
-								// handle success or failure
-								if (successA){
-									Social.ShowAchievementsUI();
-								}
-								else{
-									Social.ShowLeaderboardUI();
-								}
-							});				
-						}
-						
-						
-					}else{
-						scoreShared = "failedAgain";
-					}
-				});
-				
-			}
 			
 
 
@@ -242,90 +242,90 @@ public class ResultScriptSurvival : MonoBehaviour {
 		if(scoreShared=="failedAgain" && GUI.Button(new Rect(Screen.width*0.458f-Screen.height*0.25f,Screen.height*0.625f,Screen.height*0.25f,Screen.height*0.25f), againErrorShare)){	
 			
 			
-			Social.localUser.Authenticate((bool success) => {
-				if (success) {
+			Social.localUser.Authenticate((bool signedIn) => {
+				if (signedIn) {
 					// Authentication successful, you can now do things like use
 					// Social.localUser et cetera.
 					Debug.Log ("Authentication successful");
+					if(retrySceneName=="Survival"){
+						Social.ReportScore(scoreFinal, "Survival", (bool success) => {
+							// handle success or failure
+							if (success){
+								scoreShared = "yes";
+						
+								if (scoreFinal >= 50){
+									Social.ReportProgress ("Survival50", 100.0d, (bool successA) => {
+										// handle success or failure
+										if (successA){
+											Social.ShowAchievementsUI();
+										}
+										else{
+											Social.ShowLeaderboardUI();
+										}
+									});				
+								}
+						
+								if (scoreFinal >= 100){
+									Social.ReportProgress ("Survival100", 100.0d, (bool successA) => {
+										// handle success or failure
+										if (successA){
+											Social.ShowAchievementsUI();
+										}
+										else{
+											Social.ShowLeaderboardUI();
+										}
+									});		
+								}
+						
+						
+						
+						
+							}else{
+								scoreShared = "failed";
+							}
+						});
+					}else if(retrySceneName=="Easy"){
+						Social.ReportScore(scoreFinal, "Easy", (bool success) => {
+							// handle success or failure
+							if (success){
+								scoreShared = "yes";
+						
+								if (scoreFinal >= 10){
+									Social.ReportProgress ("Easy10", 100.0d, (bool successA) => {
+										// handle success or failure
+										if (successA){
+											Social.ShowAchievementsUI();
+										}
+										else{
+											Social.ShowLeaderboardUI();
+										}
+									});				
+								}
+						
+								if (scoreFinal >= 30){
+									Social.ReportProgress ("Easy30", 100.0d, (bool successA) => {
+										// handle success or failure
+										if (successA){
+											Social.ShowAchievementsUI();
+										}
+										else{
+											Social.ShowLeaderboardUI();
+										}
+									});				
+								}
+						
+						
+							}else{
+								scoreShared = "failed";
+							}
+						});
+				
+					}
 				} else {
 					scoreShared = "failed";
 				}
 			});
 			
-			if(retrySceneName=="Survival"){
-				Social.ReportScore(scoreFinal, "Survival", (bool success) => {
-					// handle success or failure
-					if (success){
-						scoreShared = "yes";
-						
-						if (scoreFinal >= 50){
-							Social.ReportProgress ("Survival50", 100.0d, (bool successA) => {
-								// handle success or failure
-								if (successA){
-									Social.ShowAchievementsUI();
-								}
-								else{
-									Social.ShowLeaderboardUI();
-								}
-							});				
-						}
-						
-						if (scoreFinal >= 100){
-							Social.ReportProgress ("Survival100", 100.0d, (bool successA) => {
-								// handle success or failure
-								if (successA){
-									Social.ShowAchievementsUI();
-								}
-								else{
-									Social.ShowLeaderboardUI();
-								}
-							});		
-						}
-						
-						
-						
-						
-					}else{
-						scoreShared = "failed";
-					}
-				});
-			}else if(retrySceneName=="Easy"){
-				Social.ReportScore(scoreFinal, "Easy", (bool success) => {
-					// handle success or failure
-					if (success){
-						scoreShared = "yes";
-						
-						if (scoreFinal >= 10){
-							Social.ReportProgress ("Easy10", 100.0d, (bool successA) => {
-								// handle success or failure
-								if (successA){
-									Social.ShowAchievementsUI();
-								}
-								else{
-									Social.ShowLeaderboardUI();
-								}
-							});				
-						}
-						
-						if (scoreFinal >= 30){
-							Social.ReportProgress ("Easy30", 100.0d, (bool successA) => {
-								// handle success or failure
-								if (successA){
-									Social.ShowAchievementsUI();
-								}
-								else{
-									Social.ShowLeaderboardUI();
-								}
-							});				
-						}
-						
-						
-					}else{
-						scoreShared = "failed";
-					}
-				});
-				
-			}
 			
 			
 			

@@ -99,6 +99,7 @@ namespace UnityEngine
 			foreach (MonoBehaviour b in live) if (Runs(b) && b.started) b.Send("Update", null);
 			foreach (MonoBehaviour b in live) if (b && b.gameObject.activeInHierarchy) Resume(b);
 			DrawGui(live);
+			Social.Answer();
 			foreach (var d in destroyQueue.Where(d => d.at <= Time.time + 1e-4f).ToList())
 			{
 				destroyQueue.Remove(d);

@@ -6,6 +6,7 @@ public class MemoryGame : MonoBehaviour {
     
     private string whatToDo = "flip1stay";
     private Dictionary<string, string> correspondingCards = new Dictionary<string, string>();
+    private List<string> cardsFound = new List<string>();
     private List<int> cardPositionsList = new List<int>();
     
     public Texture2D gameButton;
@@ -132,6 +133,8 @@ public class MemoryGame : MonoBehaviour {
 
     public string MemoryResult(string cardposition)
     {  
+        if (cardsFound.Contains(cardposition))
+            return "wait";
         if(!flip1 && !flip2)
         {   
             flip1 = true;
@@ -168,6 +171,8 @@ public class MemoryGame : MonoBehaviour {
                 whatToDo = "flip2stay";
                 GetComponent<AudioSource>().Play();
                 coupleCardsFound +=1;
+                cardsFound.Add(cardposition1);
+                cardsFound.Add(cardposition);
                 StartCoroutine(NewFlipReady(3f));
             }
         }

@@ -25,7 +25,7 @@ public class RedFishControl2 : MonoBehaviour {
     {       
         foreach (Touch t in Input.touches)
         {
-			Touch touch = Input.GetTouch(0);
+			Touch touch = t;
             
 			if (t.phase == TouchPhase.Began)
             {

@@ -27,7 +27,7 @@ public class RedFishJump : MonoBehaviour {
 
             if (t.phase == TouchPhase.Began)            
             {
-                Vector3 wp = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
+                Vector3 wp = Camera.main.ScreenToWorldPoint(t.position);
                 Vector2 touchPos = new Vector2(wp.x, wp.y);
                 if (GetComponent<Collider2D> () == Physics2D.OverlapPoint (touchPos))
                 {

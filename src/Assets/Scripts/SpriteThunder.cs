@@ -40,7 +40,7 @@ public class SpriteThunder : MonoBehaviour {
 			}
 			if(currentTouch.phase == TouchPhase.Ended && cancelThunder == false){
 				Camera cam = Camera.main;
-				       Touch touch = Input.GetTouch(0);
+				       Touch touch = currentTouch;
 				       Vector2 p = cam.ScreenToWorldPoint(touch.position);
 				Vector2 v = new Vector2(p.x,p.y);
 				if(this.GetComponent<Collider2D>() == Physics2D.OverlapPoint(v)){

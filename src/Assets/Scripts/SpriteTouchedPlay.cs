@@ -17,7 +17,7 @@ public class SpriteTouchedPlay : MonoBehaviour {
 	void checktouch(){
 		foreach(Touch currentTouch in Input.touches){
 			if(currentTouch.phase == TouchPhase.Began){
-				Vector2 p = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
+				Vector2 p = Camera.main.ScreenToWorldPoint(currentTouch.position);
 				Vector2 v = new Vector2(p.x,p.y);
 				if(this.GetComponent<Collider2D>() == Physics2D.OverlapPoint(v)){
 					

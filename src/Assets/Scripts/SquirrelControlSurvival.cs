@@ -204,7 +204,7 @@ public class SquirrelControlSurvival : MonoBehaviour {
 				}
 				
 			}
-			else if (touched == true && touch1.phase == TouchPhase.Ended)
+			else if (touched == true && (touch1.phase == TouchPhase.Ended || touch1.phase == TouchPhase.Canceled))
 			{
 				
 				if (touch1.fingerId == fingerID)

@@ -137,7 +137,7 @@ public class StarryNightCloudsGame : MonoBehaviour {
 	void checktouch(){
 		foreach(Touch currentTouch in Input.touches){
 			if(currentTouch.phase == TouchPhase.Ended){
-				Vector2 p = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
+				Vector2 p = Camera.main.ScreenToWorldPoint(currentTouch.position);
 				Vector2 v = new Vector2(p.x,p.y);
 				if(this.GetComponent<Collider2D>() == Physics2D.OverlapPoint(v) && stormy == false && stormNumber<5){
 					

@@ -63,7 +63,7 @@ public class ligandControl: MonoBehaviour {
 	void checktouch(){
 		foreach (Touch touch in Input.touches) {
 			Debug.Log (touch.fingerId);
-			Touch touch1 = Input.GetTouch (0);
+			Touch touch1 = touch;
 
 			if (touch.phase == TouchPhase.Began && !touched) {
 				Ray ray = Camera.main.ScreenPointToRay(touch.position);
@@ -107,8 +107,8 @@ public class ligandControl: MonoBehaviour {
 				}
 
 				
-			} else if (touched && touch.phase == TouchPhase.Ended && touch.fingerId==fingerID) {
-				if(!dragged){
+			} else if (touched && (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) && touch.fingerId==fingerID) {
+				if(!dragged && touch.phase == TouchPhase.Ended){
 					transform.Rotate(rotation);
 				}
 				touched=false;

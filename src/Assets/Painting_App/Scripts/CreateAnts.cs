@@ -107,7 +107,7 @@ public class CreateAnts : MonoBehaviour
 		{
 			if (touch.phase == TouchPhase.Began)										//If there is a touch began phase (Press down with mouse or press down with finger (tap))
 			{
-				Touch fingercount = Input.GetTouch(0);									//Use first touch event ( 0 is the first, 1 is a possible second finger, nth finger is also possible, but phones do mostly only take 5 fingers)
+				Touch fingercount = touch;											//Use the touch that began (the first finger or a second one, phones do mostly only take 5 fingers)
 				KillAnts(fingercount);													//Check if an ant was touched and kill it
 			}
 		}

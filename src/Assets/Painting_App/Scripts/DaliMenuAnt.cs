@@ -30,7 +30,7 @@ public class DaliMenuAnt : MonoBehaviour
 		{
 			if (touch.phase == TouchPhase.Began)										//If there is a touch began phase (Press down with mouse or press down with finger (tap))
 			{
-				Vector3 p = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);	//Set where the 2d hit point is
+				Vector3 p = Camera.main.ScreenToWorldPoint(touch.position);	//Set where the 2d hit point is
 				Vector2 p2 = new Vector2(p.x, p.y);										//Set vector 2 as point
 
 			

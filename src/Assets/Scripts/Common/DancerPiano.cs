@@ -18,7 +18,7 @@ public class DancerPiano : MonoBehaviour {
 
 	void	checktouch(){
 		foreach (Touch touch  in Input.touches){
-		Touch touchControl=Input.GetTouch(0);
+		Touch touchControl=touch;
 		if(touch.phase==TouchPhase.Began){
 			Ray touchedPoint = Camera.main.ScreenPointToRay (touchControl.position);
 			RaycastHit2D hit = Physics2D.GetRayIntersection(touchedPoint,Mathf.Infinity);

@@ -25,7 +25,7 @@ public class DragCastlePiecesRotated : MonoBehaviour {
 	
 	void checktouch(){
 		foreach (Touch touch in Input.touches){
-			Touch touchControl=Input.GetTouch(0);
+			Touch touchControl=touch;
 			if(touch.phase==TouchPhase.Began){
 				Ray touchedPoint = Camera.main.ScreenPointToRay (touchControl.position);
 				RaycastHit2D hit = Physics2D.GetRayIntersection(touchedPoint,Mathf.Infinity);
@@ -42,7 +42,7 @@ public class DragCastlePiecesRotated : MonoBehaviour {
 				}
 				transform.Translate(-touchControl.deltaPosition.x*timeDelta*0.3f,-touchControl.deltaPosition.y*timeDelta*0.3f,0);
 				transform.eulerAngles = new Vector3(0f,0f,180f);
-			}else if (touched && touch.phase==TouchPhase.Ended){
+			}else if (touched && (touch.phase==TouchPhase.Ended || touch.phase==TouchPhase.Canceled)){
 				touched=false;
 			}
 			

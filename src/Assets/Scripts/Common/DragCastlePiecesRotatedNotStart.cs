@@ -24,7 +24,7 @@ public class DragCastlePiecesRotatedNotStart : MonoBehaviour {
 	
 	void checktouch(){
 		foreach (Touch touch in Input.touches){
-			Touch touchControl=Input.GetTouch(0);
+			Touch touchControl=touch;
 			if(touch.phase==TouchPhase.Began){
 				Ray touchedPoint = Camera.main.ScreenPointToRay (touchControl.position);
 				RaycastHit2D hit = Physics2D.GetRayIntersection(touchedPoint,Mathf.Infinity);
@@ -41,7 +41,7 @@ public class DragCastlePiecesRotatedNotStart : MonoBehaviour {
 				}
 				transform.Translate(-touchControl.deltaPosition.x*timeDelta*0.3f,-touchControl.deltaPosition.y*timeDelta*0.3f,0);
 				transform.eulerAngles = new Vector3(0f,0f,180f);
-			}else if (touched && touch.phase==TouchPhase.Ended){
+			}else if (touched && (touch.phase==TouchPhase.Ended || touch.phase==TouchPhase.Canceled)){
 				touched=false;
 			}
 			

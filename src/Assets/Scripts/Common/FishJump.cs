@@ -18,7 +18,7 @@ public class FishJump : MonoBehaviour {
 	void	checktouch(){
 		foreach (Touch touch  in Input.touches){
 			if(touch.phase==TouchPhase.Began){
-				Vector3 horitzontalPos=Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
+				Vector3 horitzontalPos=Camera.main.ScreenToWorldPoint(touch.position);
 				Vector2 touchPos =new Vector2(horitzontalPos.x,horitzontalPos.y);
 				if(GetComponent<Collider2D>()==Physics2D.OverlapPoint(touchPos) && !spriteTouched){
 					spriteTouched=true;

@@ -41,7 +41,7 @@ public class FlyAway : MonoBehaviour {
 	void checktouch(){
 		foreach (Touch touch  in Input.touches){
 			if(touch.phase==TouchPhase.Began){	
-			Touch touchControl=Input.GetTouch(0);
+			Touch touchControl=touch;
 				RaycastHit hit;
 				Ray touchedPoint = Camera.main.ScreenPointToRay (touchControl.position);
 				if (Physics.Raycast (touchedPoint, out hit, Mathf.Infinity)) {

@@ -18,7 +18,7 @@ public class SwipeCloud : MonoBehaviour {
 	
 	void checktouch(){			
 		foreach(Touch touch in Input.touches){
-			Touch actual = Input.GetTouch(0);			
+			Touch actual = touch;			
 			if(touch.phase == TouchPhase.Began){
 				Ray screenRay = Camera.main.ScreenPointToRay(actual.position);
 				RaycastHit2D touchedCollider = Physics2D.GetRayIntersection(screenRay, Mathf.Infinity);

@@ -97,7 +97,7 @@ public class HideSeekOLD : MonoBehaviour {
 	
 	void HideSeekGame(){
 		foreach (Touch touch in Input.touches){
-			Touch singleTouch = Input.GetTouch(0);
+			Touch singleTouch = touch;
 			if(touch.phase == TouchPhase.Began){
 				Ray ray = Camera.main.ScreenPointToRay(singleTouch.position);
 				

@@ -95,7 +95,7 @@ public class HideSeek : MonoBehaviour {
 	
 	void HideSeekGame(){
 		foreach (Touch touch in Input.touches){
-			Touch singleTouch = Input.GetTouch(0);
+			Touch singleTouch = touch;
 			if(touch.phase == TouchPhase.Began){
 				Ray ray = Camera.main.ScreenPointToRay(singleTouch.position);
     			RaycastHit2D hit = Physics2D.GetRayIntersection(ray,Mathf.Infinity);

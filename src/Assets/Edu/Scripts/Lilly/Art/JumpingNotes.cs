@@ -39,7 +39,7 @@ public class JumpingNotes : MonoBehaviour {
 	
 	void checktouch(){
 		foreach (Touch touch in Input.touches){
-			Touch singleTouch = Input.GetTouch(0);
+			Touch singleTouch = touch;
 			if(touch.phase == TouchPhase.Began){
 				Ray ray = Camera.main.ScreenPointToRay(singleTouch.position);
 				
@@ -67,7 +67,7 @@ public class JumpingNotes : MonoBehaviour {
 				transform.eulerAngles = Vector3.zero;
 			}
 			
-			else if (touched && touch.phase == TouchPhase.Ended){
+			else if (touched && (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)){
 				touched = false;
 			}
 			

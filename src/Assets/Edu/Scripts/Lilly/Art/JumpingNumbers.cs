@@ -63,7 +63,7 @@ public class JumpingNumbers : MonoBehaviour{
 	
 	void checktouch(){
 		foreach (Touch touch in Input.touches){
-			Touch singleTouch = Input.GetTouch(0);
+			Touch singleTouch = touch;
 			if(touch.phase == TouchPhase.Began){
 				RaycastHit hit;
 				Ray ray = Camera.main.ScreenPointToRay(singleTouch.position);
@@ -99,7 +99,7 @@ public class JumpingNumbers : MonoBehaviour{
 				transform.Translate(-touchDeltaPosition.x*smoothing*0.2f, touchDeltaPosition.y*smoothing*0.2f, 0);
 				transform.eulerAngles = new Vector3(270,0,0);
 			}
-			else if (touchMe && touch.phase == TouchPhase.Ended){
+			else if (touchMe && (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)){
 				touchMe = false;
 				readyToDrag = false;
 			}
