@@ -12,7 +12,7 @@ public class FinalInfoScreenEND : MonoBehaviour
 
     void Start()
     {
-        loading = (GameObject)GameObject.FindGameObjectWithTag("loading");
+        loading = GameObject.FindGameObjectWithTag("loading");
     }
 
     void OnGUI()

@@ -42,11 +42,11 @@ public class MainMenuGUI : MonoBehaviour
 
         scrollPosition = GUI.BeginScrollView(new Rect (0, 0, Screen.width, Screen.height), scrollPosition, new Rect (0, 0, Screen.height * 5.5f, Screen.height));
        
-        GUI.DrawTexture(new Rect(0, 0, (float)Screen.height, (float)Screen.height), background);
+        GUI.DrawTexture(new Rect(0, 0, Screen.height, Screen.height), background);
 
         for(int i = 1; i<6; i++)
         {
-            GUI.DrawTexture(new Rect(Screen.height*i, 0, (float)Screen.height, (float)Screen.height), background); 
+            GUI.DrawTexture(new Rect(Screen.height*i, 0, Screen.height, Screen.height), background); 
         }
         
         if (GUI.Button(new Rect (Screen.height*0.1f, Screen.height*0.0f, Screen.height*0.9f, Screen.height*0.6f), string.Empty))

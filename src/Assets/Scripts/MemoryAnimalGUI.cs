@@ -12,7 +12,7 @@ public class MemoryAnimalGUI : MonoBehaviour {
         GUI.depth = 1;
 
 		
-        if (GUI.Button(new Rect (Screen.width*0.5f-Screen.height*0.5f, 0f, (float)Screen.height, (float)Screen.height), animal))
+        if (GUI.Button(new Rect (Screen.width*0.5f-Screen.height*0.5f, 0f, Screen.height, Screen.height), animal))
         {
 			MemoryAnimalGUI existingScript = GetComponent<MemoryAnimalGUI>();
 			existingScript.enabled = false;

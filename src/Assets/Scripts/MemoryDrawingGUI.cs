@@ -12,7 +12,7 @@ public class MemoryDrawingGUI : MonoBehaviour {
         GUI.depth = 1;
 
 		
-        if (GUI.Button(new Rect (Screen.width*0.5f-Screen.height*0.5f, 0f, (float)Screen.height, (float)Screen.height), drawing))
+        if (GUI.Button(new Rect (Screen.width*0.5f-Screen.height*0.5f, 0f, Screen.height, Screen.height), drawing))
         {
 			MemoryDrawingGUI existingScript = GetComponent<MemoryDrawingGUI>();
 			existingScript.enabled = false;

@@ -160,7 +160,7 @@ public class MemoryGame : MonoBehaviour {
             if ( cardposition != correspondingCardPosition )
             {   
                 whatToDo = "flip2stayBack";
-                card = GameObject.Find ("" + cardposition1);
+                card = GameObject.Find (cardposition1);
 				MemoryCardControl memorycardcontrol = card.GetComponent<MemoryCardControl>();
 				memorycardcontrol.FlipBack ();
                 StartCoroutine(NewFlipReady(6f));

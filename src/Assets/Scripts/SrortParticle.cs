@@ -4,7 +4,7 @@ public class SrortParticle : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		   	ParticleSystem ps = (GetComponent<ParticleSystem>() as ParticleSystem);
+		   	ParticleSystem ps = GetComponent<ParticleSystem>();
          ps.GetComponent<Renderer>().sortingLayerName = "Default";
 		ps.GetComponent<Renderer>().sortingOrder = 4;
 	}
