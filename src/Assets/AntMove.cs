@@ -109,9 +109,8 @@ public class AntMove : MonoBehaviour {
 		randomEat = UnityEngine.Random.Range(0, 200);
 		if(randomEat==50){
 			if(totalEaten<11){
-				GameObject bite;
 				Transform biteSpawn = transform.Find("Eaten");
-				bite= Instantiate(regionEatenPrefab,biteSpawn.position, transform.rotation) as GameObject;
+				Instantiate(regionEatenPrefab,biteSpawn.position, transform.rotation);
 				totalEaten++;
 			}
 		}

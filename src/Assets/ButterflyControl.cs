@@ -23,11 +23,10 @@ public class ButterflyControl : MonoBehaviour
 	void checktouch(){
 		foreach (Touch touch in Input.touches)
 		{
-			Touch curTouch = touch;
 			// Touchped
 			if(touch.phase == TouchPhase.Began){
 				// Calculate raycast on collider detection
-				Ray ray = Camera.main.ScreenPointToRay(curTouch.position);
+				Ray ray = Camera.main.ScreenPointToRay(touch.position);
 				RaycastHit2D hit = Physics2D.GetRayIntersection(ray, Mathf.Infinity);
 				if(hit.collider !=null && hit.collider.name == GetComponent<Collider2D>().name && !spriteTouched){	
 					

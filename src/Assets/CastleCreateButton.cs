@@ -28,7 +28,6 @@ public class CastleCreateButton : MonoBehaviour
 		
 		foreach (Touch touch in Input.touches)
 		{
-			Touch curTouch = touch;	
 			// Touchped
 			if(touch.phase == TouchPhase.Began){
 				Vector3 mouseCastPosition= Camera.main.ScreenToWorldPoint (touch.position);
@@ -40,7 +39,7 @@ public class CastleCreateButton : MonoBehaviour
 				GetComponent<AudioSource>().Play();
 					// Create objects varing the shape
 					GameObject myChair;					
-					Vector3 objectPos = cameraGeneral.GetComponent<Camera>().ScreenToWorldPoint(new Vector3(curTouch.position.x, curTouch.position.y, 2.0f));
+					Vector3 objectPos = cameraGeneral.GetComponent<Camera>().ScreenToWorldPoint(new Vector3(touch.position.x, touch.position.y, 2.0f));
 					myChair= Instantiate(MyObjects[squareCreated] , objectPos , MyObjects[squareCreated].transform.rotation) as GameObject;
 					if(squareCreated<6){
                         squareCreated++;

@@ -27,8 +27,7 @@ public class FoodMaker : MonoBehaviour {
 		yield return new WaitForSeconds(2f);
 		createNut = false;
 		position = new Vector3 (Random.Range (-90f, 90f), 45, 0);
-		GameObject foodnew;
-		foodnew = Instantiate (food, position, food.transform.rotation) as GameObject;
+		Instantiate (food, position, food.transform.rotation);
 		
 	}
 }

@@ -25,11 +25,10 @@ public class RedFishControl2 : MonoBehaviour {
     {       
         foreach (Touch t in Input.touches)
         {
-			Touch touch = t;
             
 			if (t.phase == TouchPhase.Began)
             {
-				Ray ray = Camera.main.ScreenPointToRay (touch.position);
+				Ray ray = Camera.main.ScreenPointToRay (t.position);
 				RaycastHit2D hit = Physics2D.GetRayIntersection(ray, Mathf.Infinity);
 				if (hit.collider != null && hit.collider.name == GetComponent<Collider2D>().name) 
 				{

@@ -39,11 +39,8 @@ public class SpriteThunder : MonoBehaviour {
 				cancelThunder = true;
 			}
 			if(currentTouch.phase == TouchPhase.Ended && cancelThunder == false){
-				Camera cam = Camera.main;
-				       Touch touch = currentTouch;
-				       Vector2 p = cam.ScreenToWorldPoint(touch.position);
-				Vector2 v = new Vector2(p.x,p.y);
-				if(this.GetComponent<Collider2D>() == Physics2D.OverlapPoint(v)){
+				Vector2 p = Camera.main.ScreenToWorldPoint(currentTouch.position);
+				if(this.GetComponent<Collider2D>() == Physics2D.OverlapPoint(p)){
 
 					foreach (Transform thunderChild in transform)
     				{         	

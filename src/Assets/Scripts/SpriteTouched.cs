@@ -30,8 +30,7 @@ public class SpriteTouched : MonoBehaviour {
 		foreach(Touch currentTouch in Input.touches){
 			if(currentTouch.phase == TouchPhase.Began){
 				Vector2 p = Camera.main.ScreenToWorldPoint(currentTouch.position);
-				Vector2 v = new Vector2(p.x,p.y);
-				if(gameObject.GetComponent<Collider2D>() == Physics2D.OverlapPoint(v) && touched==false){
+				if(gameObject.GetComponent<Collider2D>() == Physics2D.OverlapPoint(p) && touched==false){
 					
 					
 					animator.SetBool("touched", true);

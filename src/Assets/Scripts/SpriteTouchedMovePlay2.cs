@@ -30,8 +30,7 @@ public class SpriteTouchedMovePlay2 : MonoBehaviour {
 		foreach(Touch currentTouch in Input.touches){
 			if(currentTouch.phase == TouchPhase.Began){
 				Vector2 p = Camera.main.ScreenToWorldPoint(currentTouch.position);
-				Vector2 v = new Vector2(p.x,p.y);
-				if(this.GetComponent<Collider2D>() == Physics2D.OverlapPoint(v) && spriteTouched == false){
+				if(this.GetComponent<Collider2D>() == Physics2D.OverlapPoint(p) && spriteTouched == false){
 					
 					spriteTouched = true;
 					animator.Play(nameAnimationStart);

@@ -18,8 +18,7 @@ public class SpriteTouchedPlay : MonoBehaviour {
 		foreach(Touch currentTouch in Input.touches){
 			if(currentTouch.phase == TouchPhase.Began){
 				Vector2 p = Camera.main.ScreenToWorldPoint(currentTouch.position);
-				Vector2 v = new Vector2(p.x,p.y);
-				if(this.GetComponent<Collider2D>() == Physics2D.OverlapPoint(v)){
+				if(this.GetComponent<Collider2D>() == Physics2D.OverlapPoint(p)){
 					
 			
 					GetComponent<AudioSource> ().Play();

@@ -21,8 +21,7 @@ public class SpriteTouchedPlay2 : MonoBehaviour {
 		foreach(Touch currentTouch in Input.touches){
 			if(currentTouch.phase == TouchPhase.Began){
 				Vector2 p = Camera.main.ScreenToWorldPoint(currentTouch.position);
-				Vector2 v = new Vector2(p.x,p.y);
-				if(this.GetComponent<Collider2D>() == Physics2D.OverlapPoint(v)){
+				if(this.GetComponent<Collider2D>() == Physics2D.OverlapPoint(p)){
 					
 			
 					a1.Play();

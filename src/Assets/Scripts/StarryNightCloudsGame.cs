@@ -138,8 +138,7 @@ public class StarryNightCloudsGame : MonoBehaviour {
 		foreach(Touch currentTouch in Input.touches){
 			if(currentTouch.phase == TouchPhase.Ended){
 				Vector2 p = Camera.main.ScreenToWorldPoint(currentTouch.position);
-				Vector2 v = new Vector2(p.x,p.y);
-				if(this.GetComponent<Collider2D>() == Physics2D.OverlapPoint(v) && stormy == false && stormNumber<5){
+				if(this.GetComponent<Collider2D>() == Physics2D.OverlapPoint(p) && stormy == false && stormNumber<5){
 					
 					thunder.Play();
 				

@@ -76,7 +76,6 @@ public class StarryNightInfoGUI : MonoBehaviour {
 		   interpretationsButton.enabled = false;
 		   villageButton.enabled = false;
 		} 
-		float temp = Screen.width - Screen.height;
 		if (GUI.Button(new Rect(Screen.width*0.95f - Screen.height*0.5f , Screen.height*0.2f, Screen.height*0.5f, Screen.height*0.25f),  village)) {
 			villageButton.enabled = true;		
 		   titleButtonStarryNight.enabled = false;

@@ -63,7 +63,6 @@ public class ligandControl: MonoBehaviour {
 	void checktouch(){
 		foreach (Touch touch in Input.touches) {
 			Debug.Log (touch.fingerId);
-			Touch touch1 = touch;
 
 			if (touch.phase == TouchPhase.Began && !touched) {
 				Ray ray = Camera.main.ScreenPointToRay(touch.position);
@@ -75,11 +74,11 @@ public class ligandControl: MonoBehaviour {
 								touched=true;
 								fingerID=touch.fingerId;
 								Debug.Log("touched");
-								firstPressPos=new Vector2(touch1.position.x, touch1.position.y);
+								firstPressPos=new Vector2(touch.position.x, touch.position.y);
 							}else if(h.collider.transform.parent!=null && h.collider.transform.parent.gameObject.name !=null && h.collider.transform.parent.gameObject.name==GetComponent<Collider2D>().name){
 								touched=true;
 								fingerID=touch.fingerId;
-								firstPressPos=new Vector2(touch1.position.x, touch1.position.y);
+								firstPressPos=new Vector2(touch.position.x, touch.position.y);
 							}
 							if(!touched){
 								GetComponent<Rigidbody2D>().isKinematic = false;
@@ -89,7 +88,7 @@ public class ligandControl: MonoBehaviour {
 				}
 			} else if (touched && touch.phase == TouchPhase.Moved) {
 
-				secondPressPos=new Vector2(touch1.position.x, touch1.position.y);
+				secondPressPos=new Vector2(touch.position.x, touch.position.y);
 				currentSwipe=secondPressPos-firstPressPos;
 
 				if(currentSwipe.magnitude>30)

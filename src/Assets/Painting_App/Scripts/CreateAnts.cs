@@ -107,8 +107,7 @@ public class CreateAnts : MonoBehaviour
 		{
 			if (touch.phase == TouchPhase.Began)										//If there is a touch began phase (Press down with mouse or press down with finger (tap))
 			{
-				Touch fingercount = touch;											//Use the touch that began (the first finger or a second one, phones do mostly only take 5 fingers)
-				KillAnts(fingercount);													//Check if an ant was touched and kill it
+				KillAnts(touch);													//Check if an ant was touched and kill it
 			}
 		}
 	}
@@ -134,7 +133,7 @@ public class CreateAnts : MonoBehaviour
 
 	void createAnts(Vector3 positionAnt)												//Method to create ants
 	{
-		GameObject newAnt = Instantiate (antPrefab, positionAnt, Quaternion.identity ) as GameObject;		//Create ant
+		Instantiate (antPrefab, positionAnt, Quaternion.identity );		//Create ant
 		totalAnts++;																		//Count total ants created
 	}
 

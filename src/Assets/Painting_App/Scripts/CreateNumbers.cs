@@ -18,7 +18,7 @@ public class CreateNumbers : MonoBehaviour
 	void CreateOneNumber (GameObject number)
 	{
 		GetComponent<AudioSource>().Play ();															//Play sound
-		GameObject newAnt = Instantiate (number, number.transform.position, number.transform.rotation) as GameObject;		//Create a 3D text number
+		Instantiate (number, number.transform.position, number.transform.rotation);		//Create a 3D text number
 
 
 	}

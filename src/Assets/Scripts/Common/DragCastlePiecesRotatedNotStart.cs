@@ -24,9 +24,8 @@ public class DragCastlePiecesRotatedNotStart : MonoBehaviour {
 	
 	void checktouch(){
 		foreach (Touch touch in Input.touches){
-			Touch touchControl=touch;
 			if(touch.phase==TouchPhase.Began){
-				Ray touchedPoint = Camera.main.ScreenPointToRay (touchControl.position);
+				Ray touchedPoint = Camera.main.ScreenPointToRay (touch.position);
 				RaycastHit2D hit = Physics2D.GetRayIntersection(touchedPoint,Mathf.Infinity);
 				if(hit.collider!= null && hit.collider.name==GetComponent<Collider2D>().name){
 					touched=true;
@@ -35,11 +34,11 @@ public class DragCastlePiecesRotatedNotStart : MonoBehaviour {
 					GetComponent<Rigidbody2D>().velocity= Vector3.zero;
 				}
 			}else if(touched && touch.phase==TouchPhase.Moved){
-				float timeDelta= Time.deltaTime/touchControl.deltaTime;
+				float timeDelta= Time.deltaTime/touch.deltaTime;
 				if(float.IsNaN(timeDelta) || float.IsInfinity(timeDelta)){
 					timeDelta=1;
 				}
-				transform.Translate(-touchControl.deltaPosition.x*timeDelta*0.3f,-touchControl.deltaPosition.y*timeDelta*0.3f,0);
+				transform.Translate(-touch.deltaPosition.x*timeDelta*0.3f,-touch.deltaPosition.y*timeDelta*0.3f,0);
 				transform.eulerAngles = new Vector3(0f,0f,180f);
 			}else if (touched && (touch.phase==TouchPhase.Ended || touch.phase==TouchPhase.Canceled)){
 				touched=false;

@@ -41,9 +41,8 @@ public class FlyAway : MonoBehaviour {
 	void checktouch(){
 		foreach (Touch touch  in Input.touches){
 			if(touch.phase==TouchPhase.Began){	
-			Touch touchControl=touch;
 				RaycastHit hit;
-				Ray touchedPoint = Camera.main.ScreenPointToRay (touchControl.position);
+				Ray touchedPoint = Camera.main.ScreenPointToRay (touch.position);
 				if (Physics.Raycast (touchedPoint, out hit, Mathf.Infinity)) {
 				string touchedName= (hit.collider).name;
 				Debug.Log(touchedName);

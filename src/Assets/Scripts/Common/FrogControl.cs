@@ -18,9 +18,8 @@ public class FrogControl : MonoBehaviour {
 	
 	void	checktouch(){
 		foreach (Touch touch  in Input.touches){
-			Touch touchControl=touch;
 			if(touch.phase==TouchPhase.Began){
-				Ray touchedPoint = Camera.main.ScreenPointToRay (touchControl.position);
+				Ray touchedPoint = Camera.main.ScreenPointToRay (touch.position);
 				RaycastHit2D hit = Physics2D.GetRayIntersection(touchedPoint,Mathf.Infinity);
 				if(hit.collider!= null && hit.collider.name==GetComponent<Collider2D>().name && !spriteTouched){
 					spriteTouched=true;

@@ -18,22 +18,21 @@ public class SwipeCloud : MonoBehaviour {
 	
 	void checktouch(){			
 		foreach(Touch touch in Input.touches){
-			Touch actual = touch;			
 			if(touch.phase == TouchPhase.Began){
-				Ray screenRay = Camera.main.ScreenPointToRay(actual.position);
+				Ray screenRay = Camera.main.ScreenPointToRay(touch.position);
 				RaycastHit2D touchedCollider = Physics2D.GetRayIntersection(screenRay, Mathf.Infinity);
 	    		
 				if(touchedCollider.collider != null){
 					if(touchedCollider.collider.name == GetComponent<Collider2D>().name){
 						touched=true;
-						firstPressPos = new Vector2(actual.position.x, actual.position.y);
+						firstPressPos = new Vector2(touch.position.x, touch.position.y);
 					}
 					else
 						touched=false;	
 				}			   					
 			}else if(touch.phase == TouchPhase.Moved){
 				if(touched==true){
-					secondPressPos = new Vector2(actual.position.x, actual.position.y);			
+					secondPressPos = new Vector2(touch.position.x, touch.position.y);			
 					currentSwipe = secondPressPos - firstPressPos;
 					if(currentSwipe.magnitude>50){
 						this.gameObject.SetActive(false);

@@ -97,15 +97,14 @@ public class HideSeekOLD : MonoBehaviour {
 	
 	void HideSeekGame(){
 		foreach (Touch touch in Input.touches){
-			Touch singleTouch = touch;
 			if(touch.phase == TouchPhase.Began){
-				Ray ray = Camera.main.ScreenPointToRay(singleTouch.position);
+				Ray ray = Camera.main.ScreenPointToRay(touch.position);
 				
     			RaycastHit2D hit = Physics2D.GetRayIntersection(ray,Mathf.Infinity);
 				if(hit.collider != null){
 					if(hit.collider.name == frogHiding){
 						GameObject foundFrog;
-						Vector3 positionOfFoundFrog = cameraGeneral.GetComponent<Camera>().ScreenToWorldPoint(new Vector3(singleTouch.position.x,singleTouch.position.y, 7f));
+						Vector3 positionOfFoundFrog = cameraGeneral.GetComponent<Camera>().ScreenToWorldPoint(new Vector3(touch.position.x,touch.position.y, 7f));
 						foundFrog = Instantiate(frogPrefab, positionOfFoundFrog, frogPrefab.transform.rotation) as GameObject;
 						frogHiding = "found";
 						foundFrog.GetComponent<AudioSource>().Play();
@@ -113,7 +112,7 @@ public class HideSeekOLD : MonoBehaviour {
 					}
 					if(hit.collider.name == butterflyHiding){
 						GameObject foundButterfly;
-						Vector3 positionOfFoundButterfly = cameraGeneral.GetComponent<Camera>().ScreenToWorldPoint(new Vector3(singleTouch.position.x,singleTouch.position.y, 6f));
+						Vector3 positionOfFoundButterfly = cameraGeneral.GetComponent<Camera>().ScreenToWorldPoint(new Vector3(touch.position.x,touch.position.y, 6f));
 						foundButterfly = Instantiate(butterflyPrefab, positionOfFoundButterfly, butterflyPrefab.transform.rotation) as GameObject;
 						butterflyHiding = "found";
 						foundButterfly.GetComponent<AudioSource>().Play();
@@ -121,7 +120,7 @@ public class HideSeekOLD : MonoBehaviour {
 					}
 					if(hit.collider.name == fishHiding){
 						GameObject foundFish;
-						Vector3 positionOfFoundFish = cameraGeneral.GetComponent<Camera>().ScreenToWorldPoint(new Vector3(singleTouch.position.x,singleTouch.position.y, 12f));
+						Vector3 positionOfFoundFish = cameraGeneral.GetComponent<Camera>().ScreenToWorldPoint(new Vector3(touch.position.x,touch.position.y, 12f));
 						foundFish = Instantiate(fishPrefab, positionOfFoundFish, fishPrefab.transform.rotation) as GameObject;
 						fishHiding = "found";
 						foundFish.GetComponent<AudioSource>().Play();

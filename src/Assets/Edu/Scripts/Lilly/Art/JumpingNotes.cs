@@ -39,9 +39,8 @@ public class JumpingNotes : MonoBehaviour {
 	
 	void checktouch(){
 		foreach (Touch touch in Input.touches){
-			Touch singleTouch = touch;
 			if(touch.phase == TouchPhase.Began){
-				Ray ray = Camera.main.ScreenPointToRay(singleTouch.position);
+				Ray ray = Camera.main.ScreenPointToRay(touch.position);
 				
     			RaycastHit2D hit = Physics2D.GetRayIntersection(ray,Mathf.Infinity);
 				if(hit.collider != null){
@@ -57,13 +56,13 @@ public class JumpingNotes : MonoBehaviour {
 				
 				//deltaTime represents the rate of change of virtual time, which is frame time location:http://docs.unity3d.com/ScriptReference/Time.html
 				//deltaPosition delta smoothing nested divide by zero
-				float smoothing = Time.deltaTime/singleTouch.deltaTime;
+				float smoothing = Time.deltaTime/touch.deltaTime;
 				//convert infinity and NaN values to 1, on the first frame the deltaTime is 0 and it can generate an error
 				if (float.IsNaN(smoothing) || float.IsInfinity(smoothing)){ 
 					smoothing = 1; 
 				}
 				
-				transform.Translate(singleTouch.deltaPosition.x*smoothing*0.3f, singleTouch.deltaPosition.y*smoothing*0.3f, 0);
+				transform.Translate(touch.deltaPosition.x*smoothing*0.3f, touch.deltaPosition.y*smoothing*0.3f, 0);
 				transform.eulerAngles = Vector3.zero;
 			}
 			

@@ -63,10 +63,9 @@ public class JumpingNumbers : MonoBehaviour{
 	
 	void checktouch(){
 		foreach (Touch touch in Input.touches){
-			Touch singleTouch = touch;
 			if(touch.phase == TouchPhase.Began){
 				RaycastHit hit;
-				Ray ray = Camera.main.ScreenPointToRay(singleTouch.position);
+				Ray ray = Camera.main.ScreenPointToRay(touch.position);
 				if(Physics.Raycast(ray,out hit,Mathf.Infinity))
 				{
 					string name = hit.collider.name;
@@ -84,13 +83,13 @@ public class JumpingNumbers : MonoBehaviour{
 				}
 			}
 			else if( touchMe && touch.phase == TouchPhase.Moved){
-				touchDeltaPosition = singleTouch.deltaPosition;
+				touchDeltaPosition = touch.deltaPosition;
 				transform.eulerAngles = new Vector3(270,0,0);
 				GetComponent<Rigidbody>().velocity = Vector3.zero;
 				
 				//deltaTime represents the rate of change of virtual time, which is frame time location:http://docs.unity3d.com/ScriptReference/Time.html
 				//deltaPosition delta smoothing nested divide by zero
-				float smoothing = Time.deltaTime/singleTouch.deltaTime;
+				float smoothing = Time.deltaTime/touch.deltaTime;
 				//convert infinity and NaN values to 1, on the first frame the deltaTime is 0 and it can generate an error
 				if (float.IsNaN(smoothing) || float.IsInfinity(smoothing)){ 
 					smoothing = 1; 
