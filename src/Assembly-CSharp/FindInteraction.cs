@@ -127,10 +127,10 @@ public class FindInteraction : MonoBehaviour {
 
 						if(yellowCircle1.transform.parent.gameObject.name != hit.transform.parent.gameObject.name)
 						{
-							GameObject YIT = Instantiate(yellowLinePrefab, yellowLinePrefab.transform.position, yellowLinePrefab.transform.rotation) as GameObject;
-							YIT.name = "yellowInteraction"+counter1.ToString();
+							GameObject newLine = Instantiate(yellowLinePrefab, yellowLinePrefab.transform.position, yellowLinePrefab.transform.rotation) as GameObject;
+							newLine.name = "yellowInteraction"+counter1.ToString();
 							counter1++;
-							LineRenderer line = YIT.GetComponent<LineRenderer>();
+							LineRenderer line = newLine.GetComponent<LineRenderer>();
 							Vector3 vect1 = new Vector3(yellowCircle1.transform.position.x, yellowCircle1.transform.position.y, -3);
 							line.SetPosition (0, vect1);
 							Vector3 vect2 = new Vector3(hit.transform.position.x, hit.transform.position.y, -3);
@@ -164,10 +164,10 @@ public class FindInteraction : MonoBehaviour {
 
                         if (blueCircle.transform.parent.gameObject.name != hit.transform.parent.gameObject.name)
                         {
-                            GameObject BRIT = Instantiate(blueredLinePrefab, blueredLinePrefab.transform.position, blueredLinePrefab.transform.rotation) as GameObject;
-                            BRIT.name = "blueRedInteraction" + counter1.ToString();
+                            GameObject newLine = Instantiate(blueredLinePrefab, blueredLinePrefab.transform.position, blueredLinePrefab.transform.rotation) as GameObject;
+                            newLine.name = "blueRedInteraction" + counter1.ToString();
                             counter1++;
-                            LineRenderer line = BRIT.GetComponent<LineRenderer>();
+                            LineRenderer line = newLine.GetComponent<LineRenderer>();
                             Vector3 vect1 = new Vector3(blueCircle.transform.position.x, blueCircle.transform.position.y, -3);
                             line.SetPosition(0, vect1);
                             Vector3 vect2 = new Vector3(hit.transform.position.x, hit.transform.position.y, -3);
@@ -190,10 +190,10 @@ public class FindInteraction : MonoBehaviour {
 
                         if (redCircle.transform.parent.gameObject.name != hit.transform.parent.gameObject.name)
                         {
-                            GameObject BRIT = Instantiate(blueredLinePrefab, blueredLinePrefab.transform.position, blueredLinePrefab.transform.rotation) as GameObject;
-                            BRIT.name = "blueRedInteraction"+counter1.ToString();
+                            GameObject newLine = Instantiate(blueredLinePrefab, blueredLinePrefab.transform.position, blueredLinePrefab.transform.rotation) as GameObject;
+                            newLine.name = "blueRedInteraction"+counter1.ToString();
                             counter1++;
-                            LineRenderer line = BRIT.GetComponent<LineRenderer>();
+                            LineRenderer line = newLine.GetComponent<LineRenderer>();
                             Vector3 vect1 = new Vector3(redCircle.transform.position.x, redCircle.transform.position.y, -3);
                             line.SetPosition(1, vect1);
                             Vector3 vect2 = new Vector3(hit.transform.position.x, hit.transform.position.y, -3);
@@ -221,10 +221,10 @@ public class FindInteraction : MonoBehaviour {
 
                             if (blueCircle.transform.parent.gameObject.name != hit.transform.parent.gameObject.name)
                             {
-                                GameObject GRIT = Instantiate(greenLinePrefab, greenLinePrefab.transform.position, greenLinePrefab.transform.rotation) as GameObject;
-                                GRIT.name = "blueGreenInteraction" + counter1.ToString();
+                                GameObject newLine = Instantiate(greenLinePrefab, greenLinePrefab.transform.position, greenLinePrefab.transform.rotation) as GameObject;
+                                newLine.name = "blueGreenInteraction" + counter1.ToString();
                                 counter1++;
-                                LineRenderer line = GRIT.GetComponent<LineRenderer>();
+                                LineRenderer line = newLine.GetComponent<LineRenderer>();
                                 Vector3 vect1 = new Vector3(blueCircle.transform.position.x, blueCircle.transform.position.y, -3);
                                 line.SetPosition(0, vect1);
                                 Vector3 vect2 = new Vector3(hit.transform.position.x, hit.transform.position.y, -3);
@@ -247,10 +247,10 @@ public class FindInteraction : MonoBehaviour {
 
                             if (redCircle.transform.parent.gameObject.name != hit.transform.parent.gameObject.name)
                             {
-                                GameObject GRIT = Instantiate(greenLinePrefab, greenLinePrefab.transform.position, greenLinePrefab.transform.rotation) as GameObject;
-                                GRIT.name = "redGreenInteraction" + counter1.ToString();
+                                GameObject newLine = Instantiate(greenLinePrefab, greenLinePrefab.transform.position, greenLinePrefab.transform.rotation) as GameObject;
+                                newLine.name = "redGreenInteraction" + counter1.ToString();
                                 counter1++;
-                                LineRenderer line = GRIT.GetComponent<LineRenderer>();
+                                LineRenderer line = newLine.GetComponent<LineRenderer>();
                                 Vector3 vect1 = new Vector3(redCircle.transform.position.x, redCircle.transform.position.y, -3);
                                 line.SetPosition(0, vect1);
                                 Vector3 vect2 = new Vector3(hit.transform.position.x, hit.transform.position.y, -3);
@@ -283,10 +283,10 @@ public class FindInteraction : MonoBehaviour {
 
                         if (blueCircle.transform.parent.gameObject.name != hit.transform.parent.gameObject.name)
                         {
-                            GameObject GRIT = Instantiate(blackLinePrefab, blackLinePrefab.transform.position, blackLinePrefab.transform.rotation) as GameObject;
-                            GRIT.name = "badInteraction" + counter1.ToString();
+                            GameObject newLine = Instantiate(blackLinePrefab, blackLinePrefab.transform.position, blackLinePrefab.transform.rotation) as GameObject;
+                            newLine.name = "badInteraction" + counter1.ToString();
                             counter1++;
-                            LineRenderer line = GRIT.GetComponent<LineRenderer>();
+                            LineRenderer line = newLine.GetComponent<LineRenderer>();
                             Vector3 vect1 = new Vector3(blueCircle.transform.position.x, blueCircle.transform.position.y, -3);
                             line.SetPosition(0, vect1);
                             Vector3 vect2 = new Vector3(hit.transform.position.x, hit.transform.position.y, -3);
@@ -312,10 +312,10 @@ public class FindInteraction : MonoBehaviour {
 
                         if (redCircle.transform.parent.gameObject.name != hit.transform.parent.gameObject.name)
                         {
-                            GameObject GRIT = Instantiate(blackLinePrefab, blackLinePrefab.transform.position, blackLinePrefab.transform.rotation) as GameObject;
-                            GRIT.name = "badInteraction" + counter1.ToString();
+                            GameObject newLine = Instantiate(blackLinePrefab, blackLinePrefab.transform.position, blackLinePrefab.transform.rotation) as GameObject;
+                            newLine.name = "badInteraction" + counter1.ToString();
                             counter1++;
-                            LineRenderer line = GRIT.GetComponent<LineRenderer>();
+                            LineRenderer line = newLine.GetComponent<LineRenderer>();
                             Vector3 vect1 = new Vector3(redCircle.transform.position.x, redCircle.transform.position.y, -3);
                             line.SetPosition(0, vect1);
                             Vector3 vect2 = new Vector3(hit.transform.position.x, hit.transform.position.y, -3);
@@ -345,10 +345,10 @@ public class FindInteraction : MonoBehaviour {
 
 						if(greenCircle1.transform.parent.gameObject.name != hit.transform.parent.gameObject.name)
 						{
-							GameObject GRIT = Instantiate(greenLinePrefab, greenLinePrefab.transform.position, greenLinePrefab.transform.rotation) as GameObject;
-							GRIT.name = "greenInteraction"+counter1.ToString();
+							GameObject newLine = Instantiate(greenLinePrefab, greenLinePrefab.transform.position, greenLinePrefab.transform.rotation) as GameObject;
+							newLine.name = "greenInteraction"+counter1.ToString();
 							counter1++;
-							LineRenderer line = GRIT.GetComponent<LineRenderer>();
+							LineRenderer line = newLine.GetComponent<LineRenderer>();
 							Vector3 vect1 = new Vector3(greenCircle1.transform.position.x, greenCircle1.transform.position.y, -3);
 							line.SetPosition (0, vect1);
 							Vector3 vect2 = new Vector3(hit.transform.position.x, hit.transform.position.y, -3);
@@ -374,10 +374,10 @@ public class FindInteraction : MonoBehaviour {
 
                             if (greenCircle1.transform.parent.gameObject.name != hit.transform.parent.gameObject.name)
                             {
-                                GameObject GRIT = Instantiate(greenLinePrefab, greenLinePrefab.transform.position, greenLinePrefab.transform.rotation) as GameObject;
-                                GRIT.name = "greenInteraction" + counter1.ToString();
+                                GameObject newLine = Instantiate(greenLinePrefab, greenLinePrefab.transform.position, greenLinePrefab.transform.rotation) as GameObject;
+                                newLine.name = "greenInteraction" + counter1.ToString();
                                 counter1++;
-                                LineRenderer line = GRIT.GetComponent<LineRenderer>();
+                                LineRenderer line = newLine.GetComponent<LineRenderer>();
                                 Vector3 vect1 = new Vector3(greenCircle1.transform.position.x, greenCircle1.transform.position.y, -3);
                                 line.SetPosition(0, vect1);
                                 Vector3 vect2 = new Vector3(hit.transform.position.x, hit.transform.position.y, -3);
@@ -405,10 +405,10 @@ public class FindInteraction : MonoBehaviour {
 
                             if (greenCircle1.transform.parent.gameObject.name != hit.transform.parent.gameObject.name)
                             {
-                                GameObject GRIT = Instantiate(greenLinePrefab, greenLinePrefab.transform.position, greenLinePrefab.transform.rotation) as GameObject;
-                                GRIT.name = "greenInteraction" + counter1.ToString();
+                                GameObject newLine = Instantiate(greenLinePrefab, greenLinePrefab.transform.position, greenLinePrefab.transform.rotation) as GameObject;
+                                newLine.name = "greenInteraction" + counter1.ToString();
                                 counter1++;
-                                LineRenderer line = GRIT.GetComponent<LineRenderer>();
+                                LineRenderer line = newLine.GetComponent<LineRenderer>();
                                 Vector3 vect1 = new Vector3(greenCircle1.transform.position.x, greenCircle1.transform.position.y, -3);
                                 line.SetPosition(0, vect1);
                                 Vector3 vect2 = new Vector3(hit.transform.position.x, hit.transform.position.y, -3);

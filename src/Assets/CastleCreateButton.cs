@@ -38,9 +38,9 @@ public class CastleCreateButton : MonoBehaviour
 				// Button sound
 				GetComponent<AudioSource>().Play();
 					// Create objects varing the shape
-					GameObject myChair;					
+					GameObject newShape;					
 					Vector3 objectPos = cameraGeneral.GetComponent<Camera>().ScreenToWorldPoint(new Vector3(touch.position.x, touch.position.y, 2.0f));
-					myChair= Instantiate(MyObjects[squareCreated] , objectPos , MyObjects[squareCreated].transform.rotation) as GameObject;
+					newShape= Instantiate(MyObjects[squareCreated] , objectPos , MyObjects[squareCreated].transform.rotation) as GameObject;
 					if(squareCreated<6){
                         squareCreated++;
                     }
@@ -50,7 +50,7 @@ public class CastleCreateButton : MonoBehaviour
                      // Change the sprite
                      myRenderer.sprite = MySprites[squareCreated];
 					// Rename object
-                     myChair.name = shapeName + squareName;
+                     newShape.name = shapeName + squareName;
 					squareName++;
 				
 					

@@ -7,12 +7,12 @@ public class MusicManager : MonoBehaviour
 	
 	void Awake()
 	{
-		GameObject GO = GameObject.Find("GameMusic");
+		GameObject gameMusic = GameObject.Find("GameMusic");
 		
-		if (GO.GetComponent<AudioSource>().clip != newMusic)
+		if (gameMusic.GetComponent<AudioSource>().clip != newMusic)
 		{
-			GO.GetComponent<AudioSource>().clip = newMusic;
-			GO.GetComponent<AudioSource>().Play();
+			gameMusic.GetComponent<AudioSource>().clip = newMusic;
+			gameMusic.GetComponent<AudioSource>().Play();
 		}
 	}
 	

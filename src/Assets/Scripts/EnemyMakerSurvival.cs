@@ -37,8 +37,8 @@ public class EnemyMakerSurvival : MonoBehaviour {
 			enemynew = Instantiate (enemy[ran], position, enemy[ran].transform.rotation) as GameObject;
 			eNumber += 1;
 			enemynew.name = eNumber.ToString ();
-			RandomLimits ranL = difficulty[Random.Range(0,difficulty.Count)];
-			waitTimeTop = Random.Range (ranL.randomStart, ranL.randomEnd);
+			RandomLimits limitsTop = difficulty[Random.Range(0,difficulty.Count)];
+			waitTimeTop = Random.Range (limitsTop.randomStart, limitsTop.randomEnd);
 		} 
 		if (waitTimeL < 0) {
 			GameObject enemynewL;
@@ -46,8 +46,8 @@ public class EnemyMakerSurvival : MonoBehaviour {
 			enemynewL = Instantiate (enemyL[ranL], positionL, enemyL[ranL].transform.rotation) as GameObject;
 			eNumber += 1;
 			enemynewL.name = eNumber.ToString ();
-			RandomLimits ranLL = difficulty[Random.Range(0,difficulty.Count)];
-			waitTimeL = Random.Range (ranLL.randomStart, ranLL.randomEnd);
+			RandomLimits limitsL = difficulty[Random.Range(0,difficulty.Count)];
+			waitTimeL = Random.Range (limitsL.randomStart, limitsL.randomEnd);
 		} 
 		if (waitTimeR < 0) {
 			GameObject enemynewR;
@@ -55,8 +55,8 @@ public class EnemyMakerSurvival : MonoBehaviour {
 			enemynewR = Instantiate (enemyR[ranR], positionR, enemyR[ranR].transform.rotation) as GameObject;
 			eNumber += 1;
 			enemynewR.name = eNumber.ToString ();
-			RandomLimits ranR1 = difficulty[Random.Range(0,difficulty.Count)];
-			waitTimeR = Random.Range (ranR1.randomStart, ranR1.randomEnd);
+			RandomLimits limitsR = difficulty[Random.Range(0,difficulty.Count)];
+			waitTimeR = Random.Range (limitsR.randomStart, limitsR.randomEnd);
 		}
 	}
 	

@@ -45,9 +45,9 @@ public class FindInteractionAA : MonoBehaviour {
 			if(interactionAll.Length>0) 
 			{
 				score -= yellowscore;
-				foreach(GameObject psc in interactionAll)
+				foreach(GameObject line in interactionAll)
 				{
-					Destroy(psc);
+					Destroy(line);
 				}
 			}
 			
@@ -61,9 +61,9 @@ public class FindInteractionAA : MonoBehaviour {
 			if(interactionAll.Length>0)
 			{
 				score -= polarscore;
-				foreach(GameObject psc in interactionAll)
+				foreach(GameObject line in interactionAll)
 				{
-					Destroy(psc);
+					Destroy(line);
 					
 				}
 			}

@@ -28,9 +28,9 @@ public class FindInteractionOLD : MonoBehaviour {
 		if(interactionAll.Length>0)
 		{
 			score=0;
-			foreach(GameObject psc in interactionAll)
+			foreach(GameObject line in interactionAll)
 			{
-				Destroy(psc);
+				Destroy(line);
 				
 			}
 		}

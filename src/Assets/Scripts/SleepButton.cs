@@ -10,8 +10,8 @@ public class SleepButton : MonoBehaviour {
 		GUI.skin = customSkin;
 		GUI.depth = 1;
 		if (GUI.Button(new Rect(0, Screen.height*0.5f - Screen.width*0.5f*0.5f , Screen.width, Screen.width*0.5f), sleep)) {  
-			SleepButton sleepButton1 = GetComponent<SleepButton>();
-			sleepButton1.enabled = false;
+			SleepButton sleepButton = GetComponent<SleepButton>();
+			sleepButton.enabled = false;
 
 		}  
 	}

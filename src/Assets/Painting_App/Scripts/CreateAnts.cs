@@ -118,10 +118,10 @@ public class CreateAnts : MonoBehaviour
 		Ray ray = Camera.main.ScreenPointToRay(finger.position);						//Make ray from the tap position
 		if (Physics.Raycast (ray, out hit, Mathf.Infinity )) 							//Cast a ray towards the infinity
 		{
-			string z = hit.collider.name;												//Set z variable as strings to the name string of the hitten object
+			string touchedName = hit.collider.name;												//Set touchedName to the name string of the hitten object
 
 
-			if(z == "ant(Clone)")														//If it's an ant, play the killing sound, do animation, number of killed ant +1
+			if(touchedName == "ant(Clone)")														//If it's an ant, play the killing sound, do animation, number of killed ant +1
 			{
 				GetComponent<AudioSource>().Play();
 				AntExplosion (hit);

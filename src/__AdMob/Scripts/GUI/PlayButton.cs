@@ -9,8 +9,8 @@ public class PlayButton : MonoBehaviour {
 		GUI.skin = customSkin;
 		GUI.depth = 1;
 		if(GUI.Button(new Rect (Screen.width*0.5f-Screen.height*0.13f,Screen.height*0.5f,Screen.height*0.26f,Screen.height*0.26f),playButton)){
-			LoadingScreen pButton = this.GetComponent<LoadingScreen>();
-			pButton.enabled=true;
+			LoadingScreen loadingScreen = this.GetComponent<LoadingScreen>();
+			loadingScreen.enabled=true;
 			Application.LoadLevel("ParkTap");
 		}
 

@@ -9,8 +9,8 @@ public class TitleButton : MonoBehaviour {
 		GUI.skin = customSkin;
 		GUI.depth = 1;
 		if(GUI.Button(new Rect (0,Screen.height*0.5f-Screen.width*0.25f*0.5f,Screen.width,Screen.width*0.25f),title)){
-			TitleButton pButton = this.GetComponent<TitleButton>();
-			pButton.enabled=false;
+			TitleButton titleButton = this.GetComponent<TitleButton>();
+			titleButton.enabled=false;
 		}
 	}
 }

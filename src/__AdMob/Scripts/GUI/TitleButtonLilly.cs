@@ -9,8 +9,8 @@ public class TitleButtonLilly : MonoBehaviour {
 		GUI.skin = customSkin;
 		GUI.depth = 1;
 		if(GUI.Button(new Rect (0,Screen.height*0.5f-Screen.width*0.25f,Screen.width,Screen.width*0.5f),title)){
-			TitleButtonLilly pButton = this.GetComponent<TitleButtonLilly>();
-			pButton.enabled=false;
+			TitleButtonLilly titleButtonLilly = this.GetComponent<TitleButtonLilly>();
+			titleButtonLilly.enabled=false;
 		}
 	}
 }

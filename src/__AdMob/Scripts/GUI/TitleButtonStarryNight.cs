@@ -9,8 +9,8 @@ public class TitleButtonStarryNight : MonoBehaviour {
 		GUI.skin = customSkin;
 		GUI.depth = 1;
 		if(GUI.Button(new Rect (0,Screen.height*0.5f-Screen.width*0.25f,Screen.width,Screen.width*0.5f),title)){
-			TitleButtonStarryNight pButton = this.GetComponent<TitleButtonStarryNight>();
-			pButton.enabled=false;
+			TitleButtonStarryNight titleButtonStarryNight = this.GetComponent<TitleButtonStarryNight>();
+			titleButtonStarryNight.enabled=false;
 		}
 	}
 }

@@ -9,8 +9,8 @@ public class TrivialButton : MonoBehaviour {
 		GUI.skin = customSkin;
 		GUI.depth = 1;
 		if(GUI.Button(new Rect (0,Screen.height*0.5f-Screen.width*0.25f,Screen.width,Screen.width*0.5f),trivial)){
-			TrivialButton pButton = this.GetComponent<TrivialButton>();
-			pButton.enabled=false;
+			TrivialButton trivialButton = this.GetComponent<TrivialButton>();
+			trivialButton.enabled=false;
 		}
 	}
 }

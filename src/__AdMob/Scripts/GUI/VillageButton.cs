@@ -9,8 +9,8 @@ public class VillageButton : MonoBehaviour {
 		GUI.skin = customSkin;
 		GUI.depth = 1;
 		if(GUI.Button(new Rect (0,Screen.height*0.5f-Screen.width*0.25f,Screen.width,Screen.width*0.5f),village)){
-			VillageButton pButton = this.GetComponent<VillageButton>();
-			pButton.enabled=false;
+			VillageButton villageButton = this.GetComponent<VillageButton>();
+			villageButton.enabled=false;
 		}
 	}
 }

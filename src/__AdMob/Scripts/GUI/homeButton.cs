@@ -11,8 +11,8 @@ public class homeButton : MonoBehaviour {
 		GUI.skin = customSkin;
 		GUI.depth = 1;
 		if(GUI.Button(new Rect (Screen.height*0.02f,Screen.height*0.02f,Screen.height*0.12f,Screen.height*0.12f),home)){
-			LoadingScreen pButton = this.GetComponent<LoadingScreen>();
-			pButton.enabled=true;
+			LoadingScreen loadingScreen = this.GetComponent<LoadingScreen>();
+			loadingScreen.enabled=true;
 			Application.LoadLevel("StartScreen");
 		}
 		if(GUI.Button(new Rect (Screen.height*0.02f,Screen.height*0.78f,Screen.height*0.2f,Screen.height*0.2f),star1)){
