@@ -33,7 +33,7 @@ public class FlyAway : MonoBehaviour {
 				FlyBack();
 			}
 		}else{
-			transform.position=new Vector3(46f,2.5f,15f);
+			transform.position=flyStart;
 			transform.eulerAngles=new Vector3(0,-30f,0f);
 		}
 
@@ -67,7 +67,7 @@ public class FlyAway : MonoBehaviour {
 		if(dist<12f){
 		GetComponent<Rigidbody>().velocity= Vector3.zero;
 			timeToFly=false;
-			transform.position=new Vector3(46f,2.5f,15f);
+			transform.position=flyStart;
 			transform.eulerAngles=new Vector3(0,-30f,0f);
 		}
 	}
