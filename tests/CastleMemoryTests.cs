@@ -32,7 +32,7 @@ public class CastleMemoryTests : Kit
 	}
 
 	[Fact]
-	public void J33_CastleBuilding()
+	public void CastleBuilding()
 	{
 		CastleCreateButton button = null;
 		Open("Castle", () => button = CastleScene());
@@ -74,7 +74,7 @@ public class CastleMemoryTests : Kit
 	}
 
 	[Fact]
-	public void J33_PiecesStayInactiveBelowTheAreaAndPlacedPiecesWaitForTheirTouch()
+	public void PiecesStayInactiveBelowTheAreaAndPlacedPiecesWaitForTheirTouch()
 	{
 		Open("Castle", () =>
 		{
@@ -109,7 +109,7 @@ public class CastleMemoryTests : Kit
 	}
 
 	[Fact]
-	public void J34_CastleDestroy()
+	public void CastleDestroy()
 	{
 		CastleGameDestroy game = null;
 		Open("Castle", () =>
@@ -188,7 +188,7 @@ public class CastleMemoryTests : Kit
 	static string State(GameObject card) { return card.GetComponent<Animator>().state; }
 
 	[Fact]
-	public void J35_Memory()
+	public void Memory()
 	{
 		MemoryGame game = null;
 		Open("Memory", () => game = MemoryScene());
@@ -219,7 +219,7 @@ public class CastleMemoryTests : Kit
 	}
 
 	[Fact]
-	public void J35_WrongSecondCardFlipsBothBack()
+	public void WrongSecondCardFlipsBothBack()
 	{
 		MemoryGame game = null;
 		Open("Memory", () => game = MemoryScene());

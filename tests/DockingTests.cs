@@ -75,7 +75,7 @@ public class DockingTests : Kit
 	static int YellowStars() { return Host.Drawn.Count(c => c.Content == "yellowStar"); }
 
 	[Fact]
-	public void J36_MoveTheLigand()
+	public void MoveTheLigand()
 	{
 		GameObject ligand = null;
 		Open("Dock", () => ligand = Level());
@@ -100,7 +100,7 @@ public class DockingTests : Kit
 	}
 
 	[Fact]
-	public void J36_ASecondFingerDragsTheLigandAndACancelledTouchLetsItGo()
+	public void ASecondFingerDragsTheLigandAndACancelledTouchLetsItGo()
 	{
 		GameObject ligand = null;
 		Open("Dock", () => ligand = Level());
@@ -116,7 +116,7 @@ public class DockingTests : Kit
 	}
 
 	[Fact]
-	public void J36_TouchingAResidueTriggerIsAClash()
+	public void TouchingAResidueTriggerIsAClash()
 	{
 		GameObject ligand = null;
 		Open("Dock", () =>
@@ -135,7 +135,7 @@ public class DockingTests : Kit
 	}
 
 	[Fact]
-	public void J37_Interactions()
+	public void Interactions()
 	{
 		GameObject ligand = null;
 		Open("Dock", () => ligand = Level());
@@ -158,7 +158,7 @@ public class DockingTests : Kit
 	}
 
 	[Fact]
-	public void J37_OldInteractionsCountEveryFrame()
+	public void OldInteractionsCountEveryFrame()
 	{
 		Open("Dock", () =>
 		{
@@ -185,7 +185,7 @@ public class DockingTests : Kit
 	}
 
 	[Fact]
-	public void J38_StarsAndWin()
+	public void StarsAndWin()
 	{
 		GameObject ligand = null;
 		Open("Dock", () => ligand = Level());
@@ -207,7 +207,7 @@ public class DockingTests : Kit
 	}
 
 	[Fact]
-	public void J38_NoStarsWhileTouchingOrInAClashAndBellAtThree()
+	public void NoStarsWhileTouchingOrInAClashAndBellAtThree()
 	{
 		GameObject ligand = null;
 		Open("Dock", () => ligand = Level(5, 1, 1, 1));
@@ -228,7 +228,7 @@ public class DockingTests : Kit
 	}
 
 	[Fact]
-	public void J39_CameraPan()
+	public void CameraPan()
 	{
 		GameObject ligand = null;
 		smoothCamera2Dgeneral pan = null;
@@ -253,7 +253,7 @@ public class DockingTests : Kit
 	}
 
 	[Fact]
-	public void J39_LevelMapPanAndLigandCamera()
+	public void LevelMapPanAndLigandCamera()
 	{
 		smoothCamera2DlevelMap map = null;
 		Open("LevelMap", () =>
@@ -276,7 +276,7 @@ public class DockingTests : Kit
 	}
 
 	[Fact]
-	public void J40_HelpPages()
+	public void HelpPages()
 	{
 		HelpPage help = null;
 		Open("Dock", () =>

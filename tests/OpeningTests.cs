@@ -15,7 +15,7 @@ public class OpeningTests : Kit
 	}
 
 	[Fact]
-	public void J2_StartScreen()
+	public void StartScreenAnimatesThenPlays()
 	{
 		AudioListener.pause = true;
 		Open("StartScreen", () => StartScreen());
@@ -37,7 +37,7 @@ public class OpeningTests : Kit
 	}
 
 	[Fact]
-	public void J1_OpeningLogo()
+	public void OpeningLogo()
 	{
 		AudioSource sound = null;
 		Open("Opening", () => { GameObject g = Make("DraraRel"); sound = Add<AudioSource>(g); Add<DraraRel>(g); });
@@ -55,7 +55,7 @@ public class OpeningTests : Kit
 	}
 
 	[Fact]
-	public void J2_StartScreenQuitsOnEscape()
+	public void StartScreenQuitsOnEscape()
 	{
 		Open("StartScreen", () => StartScreen());
 		Host.Key(KeyCode.Escape);
@@ -63,7 +63,7 @@ public class OpeningTests : Kit
 	}
 
 	[Fact]
-	public void J3_LoadingScreenDrawsOnTop()
+	public void LoadingScreenDrawsOnTop()
 	{
 		Open("Menu", () => { GameObject g = Make("Menu"); Add<PlayButton>(g); Add<LoadingScreen>(g, false); });
 		Host.Frame();
@@ -87,7 +87,7 @@ public class OpeningTests : Kit
 	}
 
 	[Fact]
-	public void J4_MusicAcrossScenes()
+	public void MusicAcrossScenes()
 	{
 		AudioClip park = new AudioClip("park"), paintings = new AudioClip("paintings");
 		MusicScene("StartScreen", park);
@@ -109,7 +109,7 @@ public class OpeningTests : Kit
 	}
 
 	[Fact]
-	public void J5_ScreenFit()
+	public void ScreenFit()
 	{
 		Screen.width = 1024;
 		Screen.height = 768;
@@ -146,7 +146,7 @@ public class OpeningTests : Kit
 	}
 
 	[Fact]
-	public void J6_BackKey()
+	public void BackKey()
 	{
 		Open("Castle", () => Add<BackButtonControl>(Make("Back")).backSceneName = "MainMenu");
 		Host.Frame();
@@ -161,7 +161,7 @@ public class OpeningTests : Kit
 	}
 
 	[Fact]
-	public void J7_InterstitialAd()
+	public void InterstitialAd()
 	{
 		Open("Won", () => Add<Interstitial>(Make("Ad")));
 		Assert.Equal(0, GoogleMobileAds.Api.InterstitialAd.Shown);
@@ -170,7 +170,7 @@ public class OpeningTests : Kit
 	}
 
 	[Fact]
-	public void J8_TextureEffects()
+	public void TextureEffects()
 	{
 		Open("Park", () =>
 		{
@@ -224,7 +224,7 @@ public class OpeningTests : Kit
 	[InlineData(typeof(ButterflyControl), "StopButterfly", 0)]
 	[InlineData(typeof(DancerPiano), "StopSound", 0)]
 	[InlineData(typeof(DaliMenuAnt), null, 3)]
-	public void J9_TouchableScenery(Type script, string resetEvent, float resetSeconds)
+	public void TouchableScenery(Type script, string resetEvent, float resetSeconds)
 	{
 		Open("Painting", () =>
 		{
@@ -271,7 +271,7 @@ public class OpeningTests : Kit
 	}
 
 	[Fact]
-	public void J10_AmbientSound()
+	public void AmbientSound()
 	{
 		AudioClip birds = new AudioClip("birds");
 		Open("Park", () =>
@@ -299,7 +299,7 @@ public class OpeningTests : Kit
 	}
 
 	[Fact]
-	public void J11_HelpVoice()
+	public void HelpVoice()
 	{
 		GameObject arrow = null;
 		Open("Lilly", () =>

@@ -33,7 +33,7 @@ public class PaintingGamesTests : Kit
 	}
 
 	[Fact]
-	public void J28_AntGame()
+	public void AntGame()
 	{
 		CreateAnts game = null;
 		Open("AntGame", () =>
@@ -149,7 +149,7 @@ public class PaintingGamesTests : Kit
 	static bool Glows(GameObject number) { return number.transform.Find("Glow(Clone)") != null; }
 
 	[Fact]
-	public void J29_NumbersGame()
+	public void NumbersGame()
 	{
 		DragNumbers counter = null;
 		Open("DaliFlyGame", () => counter = NumbersScene());
@@ -177,7 +177,7 @@ public class PaintingGamesTests : Kit
 	}
 
 	[Fact]
-	public void J29_NumbersOutOfOrderDoNotCount()
+	public void NumbersOutOfOrderDoNotCount()
 	{
 		DragNumbers counter = null;
 		Open("DaliFlyGame", () => counter = NumbersScene());
@@ -196,7 +196,7 @@ public class PaintingGamesTests : Kit
 	}
 
 	[Fact]
-	public void J29_FlyFliesOutAndBack()
+	public void FlyFliesOutAndBack()
 	{
 		Open("DaliFlyGame", () => NumbersScene());
 		GameObject fly = GameObject.Find("fly");
@@ -222,7 +222,7 @@ public class PaintingGamesTests : Kit
 	}
 
 	[Fact]
-	public void J30_StarryNightStorms()
+	public void StarryNightStorms()
 	{
 		StarryNightCloudsGame game = null;
 		SpriteThunder lightning = null;
@@ -312,7 +312,7 @@ public class PaintingGamesTests : Kit
 	static int Found() { return Host.Live().Count(o => o.name.EndsWith("Found(Clone)")); }
 
 	[Fact]
-	public void J31_LillyHideAndSeek()
+	public void LillyHideAndSeek()
 	{
 		HideSeek game = null;
 		Open("Lilly", () => game = LillyScene<HideSeek>());
@@ -341,7 +341,7 @@ public class PaintingGamesTests : Kit
 	}
 
 	[Fact]
-	public void J31_OldHideAndSeekPlaysRounds()
+	public void OldHideAndSeekPlaysRounds()
 	{
 		HideSeekOLD game = null;
 		Open("Lilly", () => game = LillyScene<HideSeekOLD>());
@@ -363,7 +363,7 @@ public class PaintingGamesTests : Kit
 	}
 
 	[Fact]
-	public void J32_DancerNotes()
+	public void DancerNotes()
 	{
 		DragNotesGame game = null;
 		Open("Dancer", () =>
@@ -423,7 +423,7 @@ public class PaintingGamesTests : Kit
 	}
 
 	[Fact]
-	public void J32_NoteLetGoAwayFromTheDancerDoesNotCount()
+	public void NoteLetGoAwayFromTheDancerDoesNotCount()
 	{
 		DragNotesGame game = null;
 		Open("Dancer", () =>

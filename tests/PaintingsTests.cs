@@ -6,7 +6,7 @@ using Xunit;
 public class PaintingsTests : Kit
 {
 	[Fact]
-	public void J23_PaintingsMenu()
+	public void PaintingsMenu()
 	{
 		Host.Scene("MainMenu", () => { GameObject g = Make("Menu"); Add<MainMenuGUI>(g); Add<LoadingScreen>(g, false); });
 		float h = Screen.height, maxScroll = 5.5f * h - Screen.width;
@@ -25,7 +25,7 @@ public class PaintingsTests : Kit
 	}
 
 	[Fact]
-	public void J23_SwipeMovesTheMenuBothWaysWithinItsLength()
+	public void SwipeMovesTheMenuBothWaysWithinItsLength()
 	{
 		MainMenuGUI menu = null;
 		Open("MainMenu", () => { GameObject g = Make("Menu"); menu = Add<MainMenuGUI>(g); Add<LoadingScreen>(g, false); });
@@ -56,7 +56,7 @@ public class PaintingsTests : Kit
 	[InlineData(typeof(DaliInfoGUI), "returnButton", "DaliPaintingMenu")]
 	[InlineData(typeof(DaliInfoGUI), "escape", "DaliPaintingMenu")]
 	[InlineData(typeof(StarryNightInfoGUI), "escape", "StarryNight")]
-	public void J24_PaintingAndInfoNavigation(Type script, string button, string scene)
+	public void PaintingAndInfoNavigation(Type script, string button, string scene)
 	{
 		LoadingScreen loading = null;
 		Open("Here", () =>
@@ -84,7 +84,7 @@ public class PaintingsTests : Kit
 	[InlineData(typeof(CastleInfoGUI), "title,painting,colour,art,trivial", new[] { typeof(CastleTitleGUI), typeof(CastlePaintingGUI), typeof(CastleColourGUI), typeof(CastleArtGUI), typeof(CastleTrivialGUI) })]
 	[InlineData(typeof(MemoryInfoGUI), "title,picasso,drawing,animal", new[] { typeof(MemoryTitleGUI), typeof(MemoryPicassoGUI), typeof(MemoryDrawingGUI), typeof(MemoryAnimalGUI) })]
 	[InlineData(null, "", new[] { typeof(TrivialButton) })]
-	public void J25_InfoPanels(Type info, string topics, Type[] panels)
+	public void InfoPanels(Type info, string topics, Type[] panels)
 	{
 		GameObject g = null;
 		Open("Info", () =>
@@ -112,7 +112,7 @@ public class PaintingsTests : Kit
 	}
 
 	[Fact]
-	public void J26_DaliMenu()
+	public void DaliMenu()
 	{
 		Host.Scene("DaliPaintingMenu", () => { GameObject g = Make("Menu"); Add<DaliMenuGUI>(g); Add<LoadingScreen>(g, false); });
 		Host.Load("DaliPaintingMenu");
@@ -184,7 +184,7 @@ public class PaintingsTests : Kit
 	}
 
 	[Fact]
-	public void J27_DaliSleepGame()
+	public void DaliSleepGame()
 	{
 		Open("DaliSleep2D", SleepScene);
 		Host.Run(2 * Host.Step);
@@ -219,7 +219,7 @@ public class PaintingsTests : Kit
 	}
 
 	[Fact]
-	public void J27_ClocksKeepAwayFromTheFiguresAndGoUntouched()
+	public void ClocksKeepAwayFromTheFiguresAndGoUntouched()
 	{
 		Open("DaliSleep2D", SleepScene);
 		for (int i = 0; i < 10; i++)

@@ -70,7 +70,7 @@ public class ParkTapTests : Kit
 	static StoreSceneName Store { get { return GameObject.Find("SceneName").GetComponent<StoreSceneName>(); } }
 
 	[Fact]
-	public void J12_GameMenu()
+	public void GameMenu()
 	{
 		Host.Scene("StartScreen", () => { GameObject g = Make("Menu"); Add<StarScreenMenu>(g); Add<LoadingScreen>(g, false); });
 		foreach (var (button, scene) in new[] { ("time", "ParkTapTimeHelp"), ("survival", "SurvivalHelp"), ("easy", "EasyHelp") })
@@ -92,7 +92,7 @@ public class ParkTapTests : Kit
 	}
 
 	[Fact]
-	public void J13_HelpScreen()
+	public void HelpScreen()
 	{
 		Host.Scene("SurvivalHelp", () => { GameObject g = Make("Help"); Add<HelpScreen>(g).nextSceneName = "Survival"; Add<LoadingScreen>(g, false); });
 		Host.Load("SurvivalHelp");
@@ -104,7 +104,7 @@ public class ParkTapTests : Kit
 	}
 
 	[Fact]
-	public void J14_DragTheSquirrel()
+	public void DragTheSquirrel()
 	{
 		GameObject squirrel = null;
 		Open("ParkTapTime", () => squirrel = Park(false, false));
@@ -125,7 +125,7 @@ public class ParkTapTests : Kit
 	}
 
 	[Fact]
-	public void J14_SquirrelIsNotGrabbedByATouchElsewhere()
+	public void SquirrelIsNotGrabbedByATouchElsewhere()
 	{
 		GameObject squirrel = null;
 		Open("Survival", () => squirrel = Park(true, false));
@@ -139,7 +139,7 @@ public class ParkTapTests : Kit
 	[Theory]
 	[InlineData("ParkTapTime")]
 	[InlineData("Survival")]
-	public void J14_ACancelledTouchLetsTheSquirrelGo(string mode)
+	public void ACancelledTouchLetsTheSquirrelGo(string mode)
 	{
 		GameObject squirrel = null;
 		Open(mode, () => squirrel = Park(mode == "Survival", false));
@@ -153,7 +153,7 @@ public class ParkTapTests : Kit
 	}
 
 	[Fact]
-	public void J15_Enemies()
+	public void Enemies()
 	{
 		Open("ParkTapTime", () =>
 		{
@@ -202,14 +202,14 @@ public class ParkTapTests : Kit
 	}
 
 	[Fact]
-	public void J15_EasyAndSurvivalGetFasterWithTime()
+	public void EasyAndSurvivalGetFasterWithTime()
 	{
 		Assert.True(EnemiesMade<EnemyMakerSurvival>(200, 260) > 2 * EnemiesMade<EnemyMakerSurvival>(0, 60));
 		Assert.True(EnemiesMade<EnemyMakerEasy>(500, 600) > EnemiesMade<EnemyMakerEasy>(0, 100));
 	}
 
 	[Fact]
-	public void J16_Acorns()
+	public void Acorns()
 	{
 		GameObject squirrel = null;
 		Open("ParkTapTime", () => squirrel = Park(false));
@@ -235,7 +235,7 @@ public class ParkTapTests : Kit
 	}
 
 	[Fact]
-	public void J17_TimeModeWin()
+	public void TimeModeWin()
 	{
 		GameObject squirrel = null;
 		Play("ParkTapTime", () => squirrel = Park(false));
@@ -264,7 +264,7 @@ public class ParkTapTests : Kit
 	[InlineData("ParkTapTime", "Lost")]
 	[InlineData("Survival", "WonSurvival")]
 	[InlineData("Easy", "WonEasy")]
-	public void J18_Caught(string mode, string next)
+	public void Caught(string mode, string next)
 	{
 		GameObject squirrel = null;
 		Open(mode, () => squirrel = Park(mode != "ParkTapTime", false));
@@ -286,7 +286,7 @@ public class ParkTapTests : Kit
 	}
 
 	[Fact]
-	public void J19_SurvivalScore()
+	public void SurvivalScore()
 	{
 		GameObject squirrel = null;
 		Play("Survival", () => squirrel = Park(true));
@@ -317,7 +317,7 @@ public class ParkTapTests : Kit
 	}
 
 	[Fact]
-	public void J20_TimeResult()
+	public void TimeResult()
 	{
 		PlayToResult<ResultScript>("ParkTapTime", 50, 0, "Won");
 		Assert.True(Drawn("New Best Time: 50"));
@@ -337,7 +337,7 @@ public class ParkTapTests : Kit
 	}
 
 	[Fact]
-	public void J20_BestTimeIsTheLowest()
+	public void BestTimeIsTheLowest()
 	{
 		PlayToResult<ResultScript>("ParkTapTime", 50, 0, "Won");
 		PlayToResult<ResultScript>("ParkTapTime", 70, 0, "Won");
@@ -348,7 +348,7 @@ public class ParkTapTests : Kit
 	}
 
 	[Fact]
-	public void J20_ShareOfflineFailsThenFailsAgain()
+	public void ShareOfflineFailsThenFailsAgain()
 	{
 		PlayToResult<ResultScript>("ParkTapTime", 61, 0, "Won");
 		Social.Online = false;
@@ -375,7 +375,7 @@ public class ParkTapTests : Kit
 	[InlineData("Survival", 100, "Survival50,Survival100")]
 	[InlineData("Easy", 31, "Easy10,Easy30")]
 	[InlineData("Easy", 9, "")]
-	public void J21_SurvivalAndEasyResult(string mode, int score, string achievements)
+	public void SurvivalAndEasyResult(string mode, int score, string achievements)
 	{
 		PlayToResult<ResultScriptSurvival>(mode, 1, score, "Won" + mode);
 		Assert.True(Drawn("New Best Score: " + score));
@@ -390,7 +390,7 @@ public class ParkTapTests : Kit
 	}
 
 	[Fact]
-	public void J21_BestScoreIsTheHighest()
+	public void BestScoreIsTheHighest()
 	{
 		PlayToResult<ResultScriptSurvival>("Easy", 1, 12, "WonEasy");
 		PlayToResult<ResultScriptSurvival>("Easy", 1, 8, "WonEasy");
@@ -401,7 +401,7 @@ public class ParkTapTests : Kit
 	}
 
 	[Fact]
-	public void J22_LostScreen()
+	public void LostScreen()
 	{
 		Host.Scene("Lost", () => { GameObject g = Make("Lost"); Add<Lost>(g); Add<LoadingScreen>(g, false); });
 		GameObject squirrel = null;
