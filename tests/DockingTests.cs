@@ -236,6 +236,7 @@ public class DockingTests : Kit
 		{
 			ligand = Level();
 			ligand.transform.position = new Vector3(-150, 0, 0);
+			Box(Make("Protein", -150, 0, 5), 60);
 			pan = Add<smoothCamera2Dgeneral>(Camera.main.gameObject);
 			pan.maxXAndY = new Vector2(125, 50);
 			pan.minXAndY = new Vector2(-125, -50);

@@ -47,6 +47,7 @@ public class OpeningTests : Kit
 		Assert.True(Drawn("DraraRel11") && sound.isPlaying);
 		Host.Run(0.5f);
 		Assert.True(Drawn("DraraRel12") && Drawn("squirrell"));
+		Assert.Equal(1, sound.timesPlayed);
 		Until(() => Scene == "StartScreen");
 		Assert.InRange(Time.time, 3.7f, 4.4f);
 		Host.Load("Opening");

@@ -52,7 +52,9 @@ public class PaintingGamesTests : Kit
 			{
 				Add<Rigidbody>(a);
 				Add<BoxCollider>(a).size = new Vector3(4, 4, 4);
-				Add<AntMove>(a).regionEatenPrefab = Host.Prefab("Eaten");
+				AntMove move = Add<AntMove>(a);
+				move.regionEatenPrefab = Host.Prefab("Eaten");
+				move.speedRotate = 1;
 				new GameObject("Eaten").transform.parent = a.transform;
 			});
 		});
@@ -66,6 +68,8 @@ public class PaintingGamesTests : Kit
 		TapAt(new Vector3(-70, 0, -70));
 		Assert.Equal(0, sound.timesPlayed);
 		int killed = 0;
+		GameObject first = null;
+		float yaw = 0;
 		while (killed < 21)
 		{
 			Until(() => (ant = LiveAnt()) != null, 60);
@@ -80,8 +84,12 @@ public class PaintingGamesTests : Kit
 				float scale = ant.transform.localScale.x, far = Vector3.Distance(ant.transform.position, new Vector3(58, 2, 17));
 				Host.Run(1);
 				Assert.True(ant.transform.localScale.x < scale && Vector3.Distance(ant.transform.position, new Vector3(58, 2, 17)) < far);
+				first = ant;
+				yaw = ant.transform.eulerAngles.y;
 			}
 		}
+		// The first dead ant, wandering in the clock by now, still faces its way.
+		Assert.InRange(first.transform.eulerAngles.y, yaw - 1, yaw + 1);
 		Host.Frame();
 		Assert.Equal("VeryGood", sound.clip.name);
 		Assert.True(game.bigLight.GetComponent<Light>().intensity < 1);
@@ -172,6 +180,7 @@ public class PaintingGamesTests : Kit
 		Assert.Equal("Brilliant", counter.GetComponent<AudioSource>().clip.name);
 		Host.Run(2.1f);
 		Assert.Equal("stars", counter.stars.GetComponent<Animator>().state);
+		Assert.Equal(1, counter.stars.GetComponent<AudioSource>().timesPlayed);
 		Assert.True(counter.bigLight.GetComponent<Light>().intensity < 1);
 		Until(() => Scene == "DaliPaintingMenu", 7);
 	}
@@ -349,12 +358,24 @@ public class PaintingGamesTests : Kit
 		Assert.True(game.fish.activeSelf && game.butterfly.activeSelf && game.frog.activeSelf);
 		Until(() => game.stars.activeSelf, 21);
 		Assert.False(game.frog.activeSelf);
-		for (int i = 1; i <= 9; i++) SecondFingerTap(GameObject.Find("Z" + i).transform.position);
-		Assert.Equal(3, Found());
-		Host.Run(5.1f);
-		Assert.True(game.frog.activeSelf && !game.stars.activeSelf);
-		Until(() => game.stars.activeSelf, 12);
-		Assert.Equal("Lilly", Scene);
+		// Five rounds; in each the three animals hide in three different places.
+		for (int round = 1; round <= 5; round++)
+		{
+			int before = 0;
+			for (int i = 1; i <= 9; i++)
+			{
+				SecondFingerTap(GameObject.Find("Z" + i).transform.position);
+				Assert.InRange(Found() - before, 0, 1);
+				before = Found();
+			}
+			Assert.Equal(3, Found());
+			if (round == 5) break;
+			Host.Run(5.1f);
+			Assert.True(game.frog.activeSelf && !game.stars.activeSelf);
+			Until(() => game.stars.activeSelf, 12);
+			Assert.Equal("Lilly", Scene);
+		}
+		Until(() => Scene == "MainMenu", 7);
 	}
 
 	static GameObject Note()

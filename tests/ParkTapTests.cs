@@ -89,6 +89,11 @@ public class ParkTapTests : Kit
 		Host.Press("achievements");
 		Assert.Equal(new[] { "leaderboard", "achievements" }, Social.Shown);
 		Assert.Equal("StartScreen", Scene);
+		// Not signed in: sign-in fails, and neither screen is shown.
+		Social.Online = false;
+		Host.Press("score");
+		Host.Press("achievements");
+		Assert.Equal(new[] { "leaderboard", "achievements" }, Social.Shown);
 	}
 
 	[Fact]

@@ -49,7 +49,7 @@ public class DraraRel : MonoBehaviour
 
 		}
 		
-		if (animationCounter == 10) {
+		if (animationCounter == 10 && currentTime == 0) {
 			GetComponent<AudioSource> ().Play ();
 		}
 	}

@@ -59,12 +59,11 @@ public class StarScreenMenu : MonoBehaviour {
 			Social.localUser.Authenticate((bool success) => { 
 				if (success){
 					Debug.Log ("Authentication successful");
+					Social.ShowLeaderboardUI();
 				} else
 					Debug.Log ("Authentication failed");
 				
 			});
-			
-			Social.ShowLeaderboardUI();
 			
 		}
 
@@ -73,12 +72,11 @@ public class StarScreenMenu : MonoBehaviour {
 			Social.localUser.Authenticate((bool success) => { 
 				if (success){
 					Debug.Log ("Authentication successful");
+					Social.ShowAchievementsUI();
 				} else
 					Debug.Log ("Authentication failed");
 				
 			});
-			
-			Social.ShowAchievementsUI();
 			
 		}
 

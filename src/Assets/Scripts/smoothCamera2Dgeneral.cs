@@ -31,7 +31,7 @@ public class smoothCamera2Dgeneral : MonoBehaviour {
 				Ray ray = Camera.main.ScreenPointToRay(touch.position);
 				RaycastHit2D[] hit = Physics2D.GetRayIntersectionAll(ray, Mathf.Infinity);
 				foreach(RaycastHit2D h in hit){
-					if (h.collider != null ) {
+					if (h.collider != null && !ligandTouched) {
 						ligandTouched=false;
 						if(h.collider.name == player.name){																
 							ligandTouched=true;

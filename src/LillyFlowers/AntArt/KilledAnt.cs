@@ -52,7 +52,7 @@ public class KilledAnt : MonoBehaviour {
 		transform.position = positionCorrected;
 		
 		//Asegura que el personaje permanecera siempre vertical
-		Quaternion targetRotation = Quaternion.Euler(0f, transform.rotation.y, 0f);
+		Quaternion targetRotation = Quaternion.Euler(0f, transform.eulerAngles.y, 0f);
 		transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation, Time.time);
 		
 		//Si el tiempo actual es mayo que el tiempo para el cambio, asigna nuevos valores a los vectores y calcula el nuevo tiempo para el cambio

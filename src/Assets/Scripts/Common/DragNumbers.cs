@@ -36,11 +36,12 @@ public class DragNumbers : MonoBehaviour {
 		StartCoroutine(WaitParticle(6f));
 	}
 	IEnumerator WaitParticle(float waitTime){
+		int numberAdded=numberToDrag;
 		particleInstance=Instantiate(particlePrefab, particlePrefab.transform.position, particlePrefab.transform.rotation) as GameObject;
 		yield return new WaitForSeconds(waitTime);
-		if(numberToDrag<13){
+		if(numberAdded<13){
 			Destroy(GameObject.Find("ParticleClock(Clone)"));
-		}else if(numberToDrag==13){
+		}else if(numberAdded==13){
 			particleInstance=Instantiate(particlePrefab, particlePrefab.transform.position, particlePrefab.transform.rotation) as GameObject;
 			particleInstance=Instantiate(particlePrefab, particlePrefab.transform.position, particlePrefab.transform.rotation) as GameObject;
 			particleInstance=Instantiate(particlePrefab, particlePrefab.transform.position, particlePrefab.transform.rotation) as GameObject;

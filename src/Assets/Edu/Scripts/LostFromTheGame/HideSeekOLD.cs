@@ -91,7 +91,7 @@ public class HideSeekOLD : MonoBehaviour {
 			fishHiding = hidingPlaces[i];
 			
 			hidingPlaces.Add(frogHiding);
-			hidingPlaces.Add(fishHiding);
+			hidingPlaces.Add(butterflyHiding);
 		}
 	}
 	
